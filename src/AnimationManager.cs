@@ -1,5 +1,4 @@
 using UnityEngine;
-using DG.Tweening;
 
 /// <summary>
 /// Drives the pet Animator through triggers and float parameters, and keeps static flags that block
@@ -69,14 +68,14 @@ public class AnimationManager : MonoBehaviour {
 
 	public void InitIdleAll()
 	{
-		// Low energy (under 0.35) wins over joy. Joy under 0.1 and under 0.35 both pick idle 3.
+		// Low energy (under 0.35) wins over joy.
 		if (BarManager.energyNow < 0.35F)
 		{
 			clip.SetFloat("IDLE",5);
 		}
 		else if (BarManager.joyNow < 0.1F)
 		{
-			clip.SetFloat("IDLE",3);
+			clip.SetFloat("IDLE",4);
 		} 
 		else if (BarManager.joyNow < 0.35F)
 		{
@@ -494,6 +493,7 @@ public class AnimationManager : MonoBehaviour {
 	{
 		DisableAnimationCollider();
 		clip.SetFloat("GROW", 1);
+		PlayerPrefs.SetInt("Character_Grow", 1);
 		clip.SetTrigger("GROW_ANY_STATE");
 		VoiceManager.voice.BabyOrGrow();
 		// Colliders stay off for 4 seconds while the grow animation plays, so touches cannot start
@@ -505,6 +505,7 @@ public class AnimationManager : MonoBehaviour {
 	{
 		DisableAnimationCollider();
 		clip.SetFloat("GROW", 2);
+		PlayerPrefs.SetInt("Character_Grow", 2);
 		clip.SetTrigger("GROW_ANY_STATE");
 		VoiceManager.voice.BabyOrGrow();
 		Invoke("EnableAnimationCollider",4);
@@ -514,6 +515,7 @@ public class AnimationManager : MonoBehaviour {
 	{
 		DisableAnimationCollider();
 		clip.SetFloat("GROW", 3);
+		PlayerPrefs.SetInt("Character_Grow", 3);
 		clip.SetTrigger("GROW_ANY_STATE");
 		VoiceManager.voice.BabyOrGrow();
 		Invoke("EnableAnimationCollider",4);
@@ -523,6 +525,7 @@ public class AnimationManager : MonoBehaviour {
 	{
 		DisableAnimationCollider();
 		clip.SetFloat("GROW", 4);
+		PlayerPrefs.SetInt("Character_Grow", 4);
 		clip.SetTrigger("GROW_ANY_STATE");
 		VoiceManager.voice.BabyOrGrow();
 		Invoke("EnableAnimationCollider",4);
@@ -532,6 +535,7 @@ public class AnimationManager : MonoBehaviour {
 	{
 		DisableAnimationCollider();
 		clip.SetFloat("GROW", 5);
+		PlayerPrefs.SetInt("Character_Grow", 5);
 		clip.SetTrigger("GROW_ANY_STATE");
 		VoiceManager.voice.BabyOrGrow();
 		Invoke("EnableAnimationCollider",4);

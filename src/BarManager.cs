@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 using UnityEngine.Advertisements;
 
 
@@ -225,8 +224,7 @@ public class BarManager : MonoBehaviour {
 		InvokeRepeating("SaveBar", 10, 10);
 		
 		PlayerPrefs.SetFloat("Character_TimeDiff", 0);
-		// The fallback default is energyDiff, not joyDiff.
-		joyDiff = PlayerPrefs.GetFloat("Character_JoyDiff", energyDiff);
+		joyDiff = PlayerPrefs.GetFloat("Character_JoyDiff", joyDiff);
 		energyDiff = PlayerPrefs.GetFloat("Character_EnergyDiff", energyDiff);
 		
 		// Offline drain is seconds away divided by the per-tick speed. Example: 3600 s away with

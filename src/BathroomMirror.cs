@@ -144,6 +144,7 @@ public class BathroomMirror : MonoBehaviour {
         PlayerPrefs.SetInt("Bathroom_Custom_Mirror" + itemOrder, 1);
         // Saves this index as the equipped mirror, which Init and Create read back.
         PlayerPrefs.SetInt("Bathroom_Custom_MirrorInit", itemOrder);
+        PlayerPrefs.SetInt("Bathroom_Notifs_Mirror" + itemOrder, 1);
 		LevelManager.GetBoostValue();
         // Init rebuilds the preview from the saved index so the buttons show the owned state.
         Init();

@@ -141,6 +141,7 @@ public class BathroomTowel : MonoBehaviour {
 		
 		// Saves the selection so Create and Init show it next time.
 		PlayerPrefs.SetInt("Bathroom_Custom_TowelInit", itemOrder);
+		PlayerPrefs.SetInt("Bathroom_Notifs_Towel" + itemOrder, 1);
 		
 		LevelManager.GetBoostValue();
 		

@@ -94,11 +94,11 @@ public class BonusManager : MonoBehaviour {
 			// 345600 s is four days. After a long absence past the end of the table, the day is
 			// rewound to two before the end.
 			if (TimeCompare.timeDiff > 345600 && bonusDay >= coinsBonus.Length) {
-				PlayerPrefs.SetInt("Bonus", (coinsBonus.Length - 2));
+				bonusDay = coinsBonus.Length - 2;
+				PlayerPrefs.SetInt("Bonus", bonusDay);
 				Invoke("Bonus", 1);
 			}
-			
-			if (TimeCompare.newDay == true && bonusDay < coinsBonus.Length) {
+			else if (TimeCompare.newDay == true && bonusDay < coinsBonus.Length) {
 				Invoke("Bonus", 1);
 			}
 			

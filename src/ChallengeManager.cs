@@ -23,6 +23,8 @@ public class ChallengeManager : MonoBehaviour {
 	public static int timer;
 
 	void Start () {
+		GooglePlayConnection.ActionConnectionResultReceived -= ActionConnectionResultReceived;
+		GooglePlayConnection.ActionConnectionResultReceived += ActionConnectionResultReceived;
 
 		// Subtracts the time spent away so the countdown keeps running while the app is closed;
 		// the result can go negative, which ChallengeTimer treats as expired.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DG.Tweening;
 
 using UnityEngine.SceneManagement;
 using UnityEngine.Advertisements;
@@ -394,7 +393,7 @@ public class Loader : MonoBehaviour
 		// value.
 		for(int i=0;i<DressingSkin.items;i++)
 		{
-			if(CharacterManager.characterManager.custom.dressingSkin.levelRequired[i]==LevelBonus.currentLevel)
+			if(CharacterManager.characterManager.custom.dressingSkin.levelRequired[i]==LevelManager.currentLevel)
 			{
 				DressingSkin.itemOrder=i-1;
 				break;
@@ -415,7 +414,7 @@ public class Loader : MonoBehaviour
 
 		for(int i=0;i<DressingEyes.items;i++)
 		{
-			if(CharacterManager.characterManager.custom.dressingEyes.levelRequired[i]==LevelBonus.currentLevel)
+			if(CharacterManager.characterManager.custom.dressingEyes.levelRequired[i]==LevelManager.currentLevel)
 			{
 				DressingEyes.itemOrder=i-1;
 				break;
@@ -435,7 +434,7 @@ public class Loader : MonoBehaviour
 
 		for(int i=0;i<DressingHat.items;i++)
 		{
-			if(CharacterManager.characterManager.custom.dressingHat.levelRequired[i]==LevelBonus.currentLevel)
+			if(CharacterManager.characterManager.custom.dressingHat.levelRequired[i]==LevelManager.currentLevel)
 			{
 				DressingHat.itemOrder=i-1;
 				break;
@@ -455,7 +454,7 @@ public class Loader : MonoBehaviour
 
 		for(int i=0;i<DressingCloth.items;i++)
 		{
-			if(CharacterManager.characterManager.custom.dressingCloth.levelRequired[i]==LevelBonus.currentLevel)
+			if(CharacterManager.characterManager.custom.dressingCloth.levelRequired[i]==LevelManager.currentLevel)
 			{
 				DressingCloth.itemOrder=i-1;
 				break;
@@ -466,7 +465,7 @@ public class Loader : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Same click pattern as SkinSelect, for the glasses tab.
+	/// Same steps as SkinSelect, for glasses.
 	/// </summary>
 	void GlassesSelect()
 	{
@@ -475,9 +474,9 @@ public class Loader : MonoBehaviour
 
 		for(int i=0;i<DressingGlasses.items;i++)
 		{
-			if(CharacterManager.characterManager.custom.dressingGlasses.levelRequired[i]==LevelBonus.currentLevel)
+			if(CharacterManager.characterManager.custom.dressingGlasses.levelRequired[i]==LevelManager.currentLevel)
 			{
-				DressingCloth.itemOrder=i-1;
+				DressingGlasses.itemOrder=i-1;
 				break;
 			}
 		}	
@@ -497,7 +496,7 @@ public class Loader : MonoBehaviour
 
 		for(int i=0;i<LivingSky.items;i++)
 		{
-			if(CharacterManager.characterManager.custom.livingSky.levelRequired[i]==LevelBonus.currentLevel)
+			if(CharacterManager.characterManager.custom.livingSky.levelRequired[i]==LevelManager.currentLevel)
 			{
 				LivingSky.itemOrder=i-1;
 				break;
@@ -518,7 +517,7 @@ public class Loader : MonoBehaviour
 
 		for(int i=0;i<LivingGround.items;i++)
 		{
-			if(CharacterManager.characterManager.custom.livingGround.levelRequired[i]==LevelBonus.currentLevel)
+			if(CharacterManager.characterManager.custom.livingGround.levelRequired[i]==LevelManager.currentLevel)
 			{
 				LivingGround.itemOrder=i-1;
 				break;
@@ -539,7 +538,7 @@ public class Loader : MonoBehaviour
 
 		for(int i=0;i<LivingCarpet.items;i++)
 		{
-			if(CharacterManager.characterManager.custom.livingCarpet.levelRequired[i]==LevelBonus.currentLevel)
+			if(CharacterManager.characterManager.custom.livingCarpet.levelRequired[i]==LevelManager.currentLevel)
 			{
 				LivingCarpet.itemOrder=i-1;
 				break;
@@ -560,7 +559,7 @@ public class Loader : MonoBehaviour
 
 		for(int i=0;i<LivingLeft.items;i++)
 		{
-			if(CharacterManager.characterManager.custom.livingLeft.levelRequired[i]==LevelBonus.currentLevel)
+			if(CharacterManager.characterManager.custom.livingLeft.levelRequired[i]==LevelManager.currentLevel)
 			{
 				LivingLeft.itemOrder=i-1;
 				break;
@@ -581,7 +580,7 @@ public class Loader : MonoBehaviour
 
 		for(int i=0;i<LivingRight.items;i++)
 		{
-			if(CharacterManager.characterManager.custom.livingRight.levelRequired[i]==LevelBonus.currentLevel)
+			if(CharacterManager.characterManager.custom.livingRight.levelRequired[i]==LevelManager.currentLevel)
 			{
 				LivingRight.itemOrder=i-1;
 				break;
@@ -603,7 +602,7 @@ public class Loader : MonoBehaviour
 
 		for(int i=0;i<KitchenWall.items;i++)
 		{
-			if(CharacterManager.characterManager.custom.kitchenWall.levelRequired[i]==LevelBonus.currentLevel)
+			if(CharacterManager.characterManager.custom.kitchenWall.levelRequired[i]==LevelManager.currentLevel)
 			{
 				KitchenWall.itemOrder=i-1;
 				break;
@@ -625,7 +624,7 @@ public class Loader : MonoBehaviour
 
 		for(int i=0;i<KitchenFridge.items;i++)
 		{
-			if(CharacterManager.characterManager.custom.kitchenFridge.levelRequired[i]==LevelBonus.currentLevel)
+			if(CharacterManager.characterManager.custom.kitchenFridge.levelRequired[i]==LevelManager.currentLevel)
 			{
 				KitchenFridge.itemOrder=i-1;
 				break;
@@ -647,7 +646,7 @@ public class Loader : MonoBehaviour
 
 		for(int i=0;i<KitchenTable.items;i++)
 		{
-			if(CharacterManager.characterManager.custom.kitchenTable.levelRequired[i]==LevelBonus.currentLevel)
+			if(CharacterManager.characterManager.custom.kitchenTable.levelRequired[i]==LevelManager.currentLevel)
 			{
 				KitchenTable.itemOrder=i-1;
 				break;
@@ -668,7 +667,7 @@ public class Loader : MonoBehaviour
 
 		for(int i=0;i<KitchenWindow.items;i++)
 		{
-			if(CharacterManager.characterManager.custom.kitchenWindow.levelRequired[i]==LevelBonus.currentLevel)
+			if(CharacterManager.characterManager.custom.kitchenWindow.levelRequired[i]==LevelManager.currentLevel)
 			{
 				KitchenWindow.itemOrder=i-1;
 				break;
@@ -690,7 +689,7 @@ public class Loader : MonoBehaviour
 
 		for(int i=0;i<BathroomWall.items;i++)
 		{
-			if(CharacterManager.characterManager.custom.bathroomWall.levelRequired[i]==LevelBonus.currentLevel)
+			if(CharacterManager.characterManager.custom.bathroomWall.levelRequired[i]==LevelManager.currentLevel)
 			{
 				BathroomWall.itemOrder=i-1;
 				break;
@@ -711,7 +710,7 @@ public class Loader : MonoBehaviour
 
 		for(int i=0;i<BathroomGround.items;i++)
 		{
-			if(CharacterManager.characterManager.custom.bathroomGround.levelRequired[i]==LevelBonus.currentLevel)
+			if(CharacterManager.characterManager.custom.bathroomGround.levelRequired[i]==LevelManager.currentLevel)
 			{
 				BathroomGround.itemOrder=i-1;
 				break;
@@ -732,7 +731,7 @@ public class Loader : MonoBehaviour
 
 		for(int i=0;i<BathroomCarpet.items;i++)
 		{
-			if(CharacterManager.characterManager.custom.bathroomCarpet.levelRequired[i]==LevelBonus.currentLevel)
+			if(CharacterManager.characterManager.custom.bathroomCarpet.levelRequired[i]==LevelManager.currentLevel)
 			{
 				BathroomCarpet.itemOrder=i-1;
 				break;
@@ -753,7 +752,7 @@ public class Loader : MonoBehaviour
 
 		for(int i=0;i<BathroomMirror.items;i++)
 		{
-			if(CharacterManager.characterManager.custom.bathroomMirror.levelRequired[i]==LevelBonus.currentLevel)
+			if(CharacterManager.characterManager.custom.bathroomMirror.levelRequired[i]==LevelManager.currentLevel)
 			{
 				BathroomMirror.itemOrder=i-1;
 				break;
@@ -774,7 +773,7 @@ public class Loader : MonoBehaviour
 
 		for(int i=0;i<BathroomTowel.items;i++)
 		{
-			if(CharacterManager.characterManager.custom.bathroomTowel.levelRequired[i]==LevelBonus.currentLevel)
+			if(CharacterManager.characterManager.custom.bathroomTowel.levelRequired[i]==LevelManager.currentLevel)
 			{
 				BathroomTowel.itemOrder=i-1;
 				break;
@@ -796,7 +795,7 @@ public class Loader : MonoBehaviour
 
 		for(int i=0;i<RoomWall.items;i++)
 		{
-			if(CharacterManager.characterManager.custom.roomWall.levelRequired[i]==LevelBonus.currentLevel)
+			if(CharacterManager.characterManager.custom.roomWall.levelRequired[i]==LevelManager.currentLevel)
 			{
 				RoomWall.itemOrder=i-1;
 				break;
@@ -817,7 +816,7 @@ public class Loader : MonoBehaviour
 
 		for(int i=0;i<RoomShelf.items;i++)
 		{
-			if(CharacterManager.characterManager.custom.roomShelf.levelRequired[i]==LevelBonus.currentLevel)
+			if(CharacterManager.characterManager.custom.roomShelf.levelRequired[i]==LevelManager.currentLevel)
 			{
 				RoomShelf.itemOrder=i-1;
 				break;
@@ -838,7 +837,7 @@ public class Loader : MonoBehaviour
 
 		for(int i=0;i<RoomPillow.items;i++)
 		{
-			if(CharacterManager.characterManager.custom.roomPillow.levelRequired[i]==LevelBonus.currentLevel)
+			if(CharacterManager.characterManager.custom.roomPillow.levelRequired[i]==LevelManager.currentLevel)
 			{
 				RoomPillow.itemOrder=i-1;
 				break;
@@ -859,7 +858,7 @@ public class Loader : MonoBehaviour
 
 		for(int i=0;i<RoomBed.items;i++)
 		{
-			if(CharacterManager.characterManager.custom.roomBed.levelRequired[i]==LevelBonus.currentLevel)
+			if(CharacterManager.characterManager.custom.roomBed.levelRequired[i]==LevelManager.currentLevel)
 			{
 				RoomBed.itemOrder=i-1;
 				break;
@@ -880,7 +879,7 @@ public class Loader : MonoBehaviour
 
 		for(int i=0;i<RoomLamp.items;i++)
 		{
-			if(CharacterManager.characterManager.custom.roomLamp.levelRequired[i]==LevelBonus.currentLevel)
+			if(CharacterManager.characterManager.custom.roomLamp.levelRequired[i]==LevelManager.currentLevel)
 			{
 				RoomLamp.itemOrder=i-1;
 				break;
@@ -900,7 +899,7 @@ public class Loader : MonoBehaviour
 
 		for(int i=0;i<Market.marketLevelRequired.Length;i++)
 		{
-			if(Market.marketLevelRequired[i]==LevelBonus.currentLevel)
+			if(Market.marketLevelRequired[i]==LevelManager.currentLevel)
 			{
 				Market.marketOrder=i-1;
 				break;

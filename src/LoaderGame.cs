@@ -48,6 +48,13 @@ public class LoaderGame : MonoBehaviour {
 		Application.targetFrameRate = 40;
 		loaderGame = loaderGameGO;
 		AndroidGoogleAnalytics.Instance.SendView (SceneManager.GetActiveScene().name);
+		GooglePlayConnection.ActionConnectionResultReceived -= ActionConnectionResultReceived;
+		GooglePlayConnection.ActionConnectionResultReceived += ActionConnectionResultReceived;
+		AndroidInAppPurchaseManager.ActionProductPurchased += OnProcessingPurchasedProduct;
+	}
+
+	void OnDestroy () {
+		AndroidInAppPurchaseManager.ActionProductPurchased -= OnProcessingPurchasedProduct;
 	}
 
 	void Start() {

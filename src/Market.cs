@@ -1,5 +1,4 @@
 using UnityEngine;
-using DG.Tweening;
 
 /// <summary>
 /// Hub that pages through the market panels, shows the lock screen when the player's level is below

@@ -62,6 +62,17 @@ public class OptionManager : MonoBehaviour {
 
 	public static void NotificationStart()
 	{
+		if(PlayerPrefs.GetInt("Notifications") == 1){
+			builder1 = new AndroidNotificationBuilder(1, "My Panda", "Your panda is hungry, come and feed it!", 8 * 60 * 60);
+			builder2 = new AndroidNotificationBuilder(2, "My Panda", "Your panda is bored, come and play with it!", 24 * 60 * 60);
+			builder3 = new AndroidNotificationBuilder(3, "My Panda", "Your daily bonus is waiting for you!", 48 * 60 * 60);
+			builder4 = new AndroidNotificationBuilder(4, "My Panda", "Come back now and get 20 diamonds!", 7 * 24 * 60 * 60);
+
+			AndroidNotificationManager.Instance.ScheduleLocalNotification(builder1);
+			AndroidNotificationManager.Instance.ScheduleLocalNotification(builder2);
+			AndroidNotificationManager.Instance.ScheduleLocalNotification(builder3);
+			AndroidNotificationManager.Instance.ScheduleLocalNotification(builder4);
+		}
 	}
 
 	/// <summary>

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace ColorSwitchGame
+{
+	public class CSGPlayer : MonoBehaviour
+	{
+		public static bool isDead;
+	}
+}

@@ -1,0 +1,33 @@
+// Stand-in for the device plug-in's AndroidNotificationManager: local notifications, kept in a list.
+using System;
+using System.Collections.Generic;
+using SA.Common.Pattern;
+using UnityEngine;
+
+public class AndroidNotificationManager : Singleton<AndroidNotificationManager>
+{
+	/// <summary>The notification the game was opened from; -1 = not opened from one. Set by the start or a test.</summary>
+	public int launchNotificationId = -1;
+	public List<AndroidNotificationBuilder> scheduled = new List<AndroidNotificationBuilder>();
+
+	public event Action<int> OnNotificationIdLoaded;
+
+	public void CancelAllLocalNotifications()
+	{
+		Debug.Log("[Notifications] CancelAllLocalNotifications");
+		scheduled.Clear();
+	}
+
+	public void LocadAppLaunchNotificationId()
+	{
+		Debug.Log("[Notifications] LocadAppLaunchNotificationId " + launchNotificationId);
+		if (launchNotificationId != -1 && OnNotificationIdLoaded != null) OnNotificationIdLoaded(launchNotificationId);
+	}
+
+	public int ScheduleLocalNotification(AndroidNotificationBuilder builder)
+	{
+		Debug.Log("[Notifications] ScheduleLocalNotification " + builder.Id + " " + builder.Title + " / " + builder.Message + " in " + builder.Time + " s");
+		scheduled.Add(builder);
+		return builder.Id;
+	}
+}

@@ -1,0 +1,18 @@
+// Stand-in for the device plug-in's GooglePlayConnection: signing in to the game services always succeeds.
+using System;
+using SA.Common.Pattern;
+using UnityEngine;
+
+public class GooglePlayConnection : Singleton<GooglePlayConnection>
+{
+	public static GPConnectionState State = GPConnectionState.STATE_DISCONNECTED;
+	public static event Action<GooglePlayConnectionResult> ActionConnectionResultReceived;
+
+	public void Connect()
+	{
+		Debug.Log("[GooglePlay] Connect");
+		State = GPConnectionState.STATE_CONNECTED;
+		GooglePlayManager.Instance.player = new GooglePlayerTemplate("Player", "Player");
+		if (ActionConnectionResultReceived != null) ActionConnectionResultReceived(new GooglePlayConnectionResult(true));
+	}
+}

@@ -1,0 +1,8 @@
+// Stand-in for the Unity engine's AudioListener: pause mutes every sound.
+namespace UnityEngine
+{
+	public static class AudioListener
+	{
+		public static bool pause;
+	}
+}

@@ -1,0 +1,8 @@
+// Stand-in for the Unity engine's TextureFormat.
+namespace UnityEngine
+{
+	public enum TextureFormat
+	{
+		RGB24
+	}
+}

@@ -11,7 +11,8 @@ using UnityEngine.SceneManagement;
 ///   enter NAME with COLLIDER | stay NAME with COLLIDER | exit NAME with COLLIDER
 ///   wait SECONDS | pause | away SECONDS | resume
 ///   show | is NAME | saved KEY | quit
-/// NAME#2 is the second object of that name. Each command but wait runs one frame after it.
+/// NAME#2 is the second object of that name. An input runs one frame after it, and a scene it
+/// loads runs its first frame too.
 /// </summary>
 public static class Commands
 {
@@ -47,7 +48,9 @@ public static class Commands
 			case "quit": Game.Quit(); return false;
 			default: Console.WriteLine("unknown command: " + line); return true;
 		}
+		GameObject first = EngineLoop.Objects().FirstOrDefault();
 		EngineLoop.Frame();
+		if ((object)first != null && !first) EngineLoop.Frame();
 		return true;
 	}
 

@@ -289,7 +289,7 @@ public class MainScene : SceneBuilder
 		bonus.coinsBonus = new[] { 50, 100, 0, 150, 200, 0, 300 };
 		bonus.diamondsBonus = new[] { 0, 0, 5, 0, 0, 10, 0 };
 
-		ChallengeManager challenge = Add<ChallengeManager>("ChallengeManager", true, challengeMenu);
+		ChallengeManager challenge = Add<ChallengeManager>("ChallengeManager");
 		challenge.icone = Array.ConvertAll(new[] { "Math", "Candy", "Stacker", "Runner", "Rocket", "Ninja", "Jump", "Orbit" }, g => Obj(g, false, challengeMenu));
 		challenge.challengeDone = Obj("Menu - Challenge Done", true, challengeMenu);
 		challenge.reward = new[] { 5, 5, 10, 10, 15, 15, 20, 20 };
@@ -301,7 +301,7 @@ public class MainScene : SceneBuilder
 		challenge.challengeTimer = Label("Label - Challenge Timer", "", challengeMenu);
 		challenge.rewardAnimation = Anim("Menu - Challenge Reward", false, challengeMenu);
 
-		Wheel wheel = Add<Wheel>("Wheel", true, wheelMenu);
+		Wheel wheel = Add<Wheel>("Wheel");
 		wheel.wheel = wheel.transform;
 		wheel.wheelRB = wheel.gameObject.AddComponent<Rigidbody2D>();
 		wheel.reward = Obj("Wheel Reward", true, wheelMenu).transform;
@@ -317,7 +317,7 @@ public class MainScene : SceneBuilder
 		pointer.reward = Array.ConvertAll(prizes, p => Obj("Prize - " + p, false, wheelMenu));
 		foreach (string prize in prizes) Add<Collider2D>(prize, true, wheelMenu);
 
-		OptionManager option = Add<OptionManager>("OptionManager", true, optionMenu);
+		OptionManager option = Add<OptionManager>("OptionManager");
 		option.notificationButton = Add<UIToggle>("Toggle - Notification", true, optionMenu);
 		option.soundButton = new[] { Add<UIToggle>("Toggle - Sound Off", true, optionMenu), Add<UIToggle>("Toggle - Sound On", true, optionMenu) };
 
@@ -332,7 +332,7 @@ public class MainScene : SceneBuilder
 		photo.menuPhoto = Obj("Menu - Photo Taken", false, photoMenu);
 		photo.reward = Obj("Button - Share Reward", true, photoMenu);
 
-		Album album = Add<Album>("Album", true, albumMenu);
+		Album album = Add<Album>("Album");
 		album.stickersGO = album;
 		album.progressLabel = Label("Label - Stickers", "", albumMenu);
 
@@ -456,7 +456,7 @@ public class MainScene : SceneBuilder
 		Button("Button - Photo Close", Call(loader, "PhotoRelease"), Call(loader, "PhotoGraphicsDestroy"), Show(photoMenu, false));
 		Button("Button - Screenshot", Call(photo, "Screehshot"));
 		Button("Button - Share", Call(photo, "Share"));
-		Button("Button - Share Reward", Call(photo, "ShareReward"), Show(photo.reward, false));
+		photo.reward.AddComponent<UIButton>().onClick.AddRange(new[] { Call(photo, "ShareReward"), Show(photo.reward, false) });
 		Button("Button - Album", Call(loader, "AlbumGraphics"), Show(albumMenu, true), Call(album, "Open"));
 		Button("Button - Album Close", Call(loader, "AlbumGraphicsDestroy"), Show(albumMenu, false));
 		Button("Button - Visit", Call(loader, "VisitGraphics"), Call(loader, "Visitor"));

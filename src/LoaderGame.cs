@@ -104,6 +104,7 @@ public class LoaderGame : MonoBehaviour {
 	}
 	public void Continue () 
 	{
+		isVideoContinue = false;
 		StopCoroutine ("ContinueStart");
 		NGUITools.SetActive (continueMenu, false);
 	}

@@ -21,7 +21,10 @@ public class AndroidNotificationManager : Singleton<AndroidNotificationManager>
 	public void LocadAppLaunchNotificationId()
 	{
 		Debug.Log("[Notifications] LocadAppLaunchNotificationId " + launchNotificationId);
-		if (launchNotificationId != -1 && OnNotificationIdLoaded != null) OnNotificationIdLoaded(launchNotificationId);
+		// The game is opened from a notification once: later asks (resume, scene loads) get none.
+		int id = launchNotificationId;
+		launchNotificationId = -1;
+		if (id != -1 && OnNotificationIdLoaded != null) OnNotificationIdLoaded(id);
 	}
 
 	public int ScheduleLocalNotification(AndroidNotificationBuilder builder)

@@ -179,14 +179,6 @@ namespace UnityEngine
 				if (!b.destroyed && b.gameObject.activeInHierarchy) b.Call(methodName, value);
 		}
 
-		/// <summary>The live object of that name, active or not.</summary>
-		public static GameObject Find(string name)
-		{
-			foreach (GameObject go in objects)
-				if (go.name == name && !go.destroyed) return go;
-			return null;
-		}
-
 		public static IEnumerable<GameObject> Objects()
 		{
 			return objects.ToArray();

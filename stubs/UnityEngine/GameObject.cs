@@ -126,13 +126,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		public static GameObject Find(string name)
-		{
-			foreach (GameObject go in EngineLoop.objects)
-				if (go.name == name && go.activeInHierarchy) return go;
-			return null;
-		}
-
 		internal void DestroyTree()
 		{
 			foreach (Transform child in transform.children.ToArray())

@@ -8,7 +8,7 @@ namespace UnityEngine
 {
 	public static class PlayerPrefs
 	{
-		public static string path = "PlayerPrefs.txt";
+		const string path = "PlayerPrefs.txt";
 		static readonly Dictionary<string, object> values = new Dictionary<string, object>();
 
 		/// <summary>Reads the saved file, as the engine does at launch; no file means a first launch.</summary>

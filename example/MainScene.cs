@@ -470,7 +470,7 @@ public class MainScene : SceneBuilder
 
 	static T Slot<T>(string name, GameObject menu, GameObject parent) where T : MonoBehaviour, new()
 	{
-		T slot = Add<T>("Slot - " + name, true, menu);
+		T slot = Add<T>("Slot - " + name);
 		Set(slot, "levelRequired", (int[])LevelRequired.Clone());
 		Set(slot, "priceCoin", PriceCoin);
 		Set(slot, "priceDiamond", PriceDiamond);

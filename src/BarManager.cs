@@ -257,6 +257,8 @@ public class BarManager : MonoBehaviour {
 				IsSleepingFalse();
 			}
 		}
+
+		energyUp = isSleeping ? 1 : 0;
 	}
 
 
@@ -388,6 +390,7 @@ public class BarManager : MonoBehaviour {
 			if (isSleeping == true) {		
 				LevelManager.LevelUp();
 				IsSleepingFalse();
+				energyUp = 0;
 			}
 			
 			else {
@@ -409,6 +412,7 @@ public class BarManager : MonoBehaviour {
 			if (isSleeping == true) {
 				LevelManager.LevelUp();
 				IsSleepingFalse();
+				energyUp = 0;
 			}
 		}
 	}

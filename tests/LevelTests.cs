@@ -1,0 +1,80 @@
+using UnityEngine;
+using Xunit;
+
+public class LevelTests
+{
+	[Fact]
+	public void Job11_Level_BoostedBathPointsPass100ForALevelThatUnlocksTheShops()
+	{
+		Play.Returning(("Level", 2), ("BarLevel", 85), ("Level_Boost", 10f), ("Dirt_Time", 72001f));
+		Play.Run("click Button - Bathroom");
+		Play.Run(CareTests.Scrub(1, 21));
+		Play.Run(CareTests.Rinse(1));
+
+		Assert.Equal(3, PlayerPrefs.GetInt("Level"));
+		Assert.Equal(7, PlayerPrefs.GetInt("BarLevel"));
+		Assert.Equal("3", Play.Text("Label - Level"));
+		Assert.True(Play.Shown("Menu - Level Up"));
+		Assert.True(Play.Shown("Menu - Rate"));
+
+		Play.Run("click Button - Level Up Close", "click Button - Market", "click Button - Market Next", "click Button - Market Next", "click Button - Market Next");
+		Assert.False(Play.Shown("Menu - Level Up"));
+		Assert.True(Play.Shown("Market - Candy"));
+		Assert.False(Play.Shown("Menu - Market Lock"));
+	}
+
+	[Theory]
+	[InlineData("Skin")]
+	[InlineData("Hat")]
+	[InlineData("Eyes")]
+	[InlineData("Cloth")]
+	[InlineData("Glasses")]
+	public void Level_DressingBonusShortcutOpensTheItemOfTheCurrentLevel(string slot)
+	{
+		Play.Returning(("Level", 3));
+		Play.Run("click Button - Dressing", "click Button - Dressing Close", "click Button - Level Bonus " + slot);
+
+		Assert.True(Play.Shown("Menu - Dressing"));
+		Assert.Equal("300", Play.Text("Label - Price"));
+	}
+
+	[Theory]
+	[InlineData("LivingSky", "Menu - Living Deco")]
+	[InlineData("LivingGround", "Menu - Living Deco")]
+	[InlineData("LivingCarpet", "Menu - Living Deco")]
+	[InlineData("LivingLeft", "Menu - Living Deco")]
+	[InlineData("LivingRight", "Menu - Living Deco")]
+	[InlineData("KitchenWall", "Menu - Kitchen Deco")]
+	[InlineData("KitchenFridge", "Menu - Kitchen Deco")]
+	[InlineData("KitchenTable", "Menu - Kitchen Deco")]
+	[InlineData("KitchenWindow", "Menu - Kitchen Deco")]
+	[InlineData("BathroomWall", "Menu - Bathroom Deco")]
+	[InlineData("BathroomGround", "Menu - Bathroom Deco")]
+	[InlineData("BathroomCarpet", "Menu - Bathroom Deco")]
+	[InlineData("BathroomMirror", "Menu - Bathroom Deco")]
+	[InlineData("BathroomTowel", "Menu - Bathroom Deco")]
+	[InlineData("RoomWall", "Menu - Room Deco")]
+	[InlineData("RoomShelf", "Menu - Room Deco")]
+	[InlineData("RoomPillow", "Menu - Room Deco")]
+	[InlineData("RoomBed", "Menu - Room Deco")]
+	[InlineData("RoomLamp", "Menu - Room Deco")]
+	public void Level_DecoBonusShortcutOpensTheRoomSlotAtTheItemOfTheCurrentLevel(string slot, string menu)
+	{
+		Play.Returning(("Level", 3));
+		Play.Run("click Button - Level Bonus " + slot);
+
+		Assert.True(Play.Shown(menu));
+		Assert.Equal("300", Play.Text("Label - Price"));
+	}
+
+	[Fact]
+	public void Level_MarketBonusShortcutOpensTheMarketOfTheCurrentLevel()
+	{
+		Play.Returning(("Level", 4));
+		Play.Run("click Button - Level Bonus Market");
+
+		Assert.True(Play.Shown("Market - Dessert"));
+		Assert.False(Play.Shown("Market - Fruit"));
+		Assert.False(Play.Shown("Menu - Market Lock"));
+	}
+}

@@ -4,9 +4,7 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float volume = 1;
 		public float pitch = 1;
-		public bool loop;
 		bool playing;
 
 		public bool isPlaying { get { return playing && !AudioListener.pause; } }

@@ -86,14 +86,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		public T[] GetComponents<T>() where T : class
-		{
-			List<T> found = new List<T>();
-			foreach (Component c in components)
-				if (c is T t) found.Add(t);
-			return found.ToArray();
-		}
-
 		public void SendMessage(string methodName)
 		{
 			SendMessage(methodName, null, SendMessageOptions.RequireReceiver);

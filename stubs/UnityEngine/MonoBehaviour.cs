@@ -75,11 +75,6 @@ namespace UnityEngine
 			return EngineLoop.invocations.Exists(i => i.target == this && i.method == methodName);
 		}
 
-		public bool IsInvoking()
-		{
-			return EngineLoop.invocations.Exists(i => i.target == this);
-		}
-
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
 			return EngineLoop.Start(new Coroutine(this, null, routine));
@@ -94,16 +89,6 @@ namespace UnityEngine
 		public void StopCoroutine(string methodName)
 		{
 			EngineLoop.coroutines.RemoveAll(c => c.owner == this && c.methodName == methodName);
-		}
-
-		public void StopAllCoroutines()
-		{
-			EngineLoop.coroutines.RemoveAll(c => c.owner == this);
-		}
-
-		public static void print(object message)
-		{
-			Debug.Log(message);
 		}
 	}
 }

@@ -40,15 +40,6 @@ namespace UnityEngine
 				obj.destroyed = true;
 		}
 
-		public static T Instantiate<T>(T original) where T : Object
-		{
-			if (original is GameObject go)
-				return go.Copy(null) as T;
-			if (original is Component component)
-				return component.gameObject.Copy(null).GetComponent(component.GetType()) as T;
-			return original.MemberwiseClone() as T;
-		}
-
 		internal Object Clone()
 		{
 			return (Object)MemberwiseClone();

@@ -4,7 +4,6 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime { get { return EngineLoop.deltaTime; } }
-		public static float time { get { return (float)EngineLoop.time; } }
 		public static int frameCount { get { return EngineLoop.frameCount; } }
 	}
 }

@@ -12,10 +12,21 @@ using UnityEngine.SceneManagement;
 ///   wait SECONDS | pause | away SECONDS | resume
 ///   show | is NAME | saved KEY | quit
 /// NAME#2 is the second object of that name. An input runs one frame after it, and a scene it
-/// loads runs its first frame too.
+/// loads runs its first frame too. As on the device, a touch reaches only what is shown, with its
+/// collider on and nothing shown over it, and a contact only two shown objects with colliders on;
+/// a refused input prints why.
 /// </summary>
 public static class Commands
 {
+	static readonly List<KeyValuePair<GameObject, GameObject[]>> covers = new List<KeyValuePair<GameObject, GameObject[]>>();
+
+	/// <summary>While cover is shown, it takes the touches meant for the covered objects (none given: for all).</summary>
+	public static void Cover(GameObject cover, params GameObject[] covered)
+	{
+		covers.RemoveAll(c => !c.Key);
+		covers.Add(new KeyValuePair<GameObject, GameObject[]>(cover, covered));
+	}
+
 	public static void Run(params string[] lines)
 	{
 		foreach (string line in lines) Run(line);
@@ -31,10 +42,10 @@ public static class Commands
 		string rest = space < 0 ? "" : line.Substring(space + 1).Trim();
 		switch (verb)
 		{
-			case "click": Send(rest, "OnClick", null); break;
-			case "press": Send(rest, "OnPress", true); break;
-			case "release": Send(rest, "OnPress", false); break;
-			case "drag": Send(rest, "OnDrag", new Vector2(0, 1)); break;
+			case "click": Touch(rest, "OnClick", null); break;
+			case "press": Touch(rest, "OnPress", true); break;
+			case "release": Touch(rest, "OnPress", false); break;
+			case "drag": Touch(rest, "OnDrag", new Vector2(0, 1)); break;
 			case "enter":
 			case "stay":
 			case "exit": Contact(verb, rest); break;
@@ -64,19 +75,39 @@ public static class Commands
 		return found;
 	}
 
-	static void Send(string name, string message, object value)
+	static void Touch(string name, string message, object value)
 	{
-		Find(name).SendMessage(message, value, SendMessageOptions.DontRequireReceiver);
+		GameObject target = Find(name);
+		if (!Reachable(target)) return;
+		foreach (KeyValuePair<GameObject, GameObject[]> cover in covers)
+			if (cover.Key && cover.Key.activeInHierarchy && (cover.Value.Length == 0 || Array.IndexOf(cover.Value, target) >= 0))
+			{
+				Console.WriteLine(name + " is covered by " + cover.Key.name);
+				return;
+			}
+		target.SendMessage(message, value, SendMessageOptions.DontRequireReceiver);
+	}
+
+	/// <summary>Whether the object is shown and its collider, if it has one, is on; prints why not.</summary>
+	static bool Reachable(GameObject go)
+	{
+		Behaviour collider = (Behaviour)go.GetComponent<Collider>() ?? go.GetComponent<Collider2D>();
+		if (!go.activeInHierarchy) Console.WriteLine(go.name + " is hidden");
+		else if (collider != null && !collider.enabled) Console.WriteLine(go.name + " has its collider off");
+		else return true;
+		return false;
 	}
 
 	static void Contact(string verb, string rest)
 	{
 		string[] parts = rest.Split(new[] { " with " }, StringSplitOptions.None);
+		GameObject target = Find(parts[0].Trim());
 		GameObject other = Find(parts[1].Trim());
+		if (!Reachable(target) || !Reachable(other)) return;
 		string message = "OnTrigger" + char.ToUpper(verb[0]) + verb.Substring(1);
 		Collider collider = other.GetComponent<Collider>();
-		if (collider != null) Send(parts[0].Trim(), message, collider);
-		else Send(parts[0].Trim(), message + "2D", other.GetComponent<Collider2D>());
+		if (collider != null) target.SendMessage(message, collider, SendMessageOptions.DontRequireReceiver);
+		else target.SendMessage(message + "2D", other.GetComponent<Collider2D>(), SendMessageOptions.DontRequireReceiver);
 	}
 
 	static void ShowLabels()

@@ -52,13 +52,13 @@ public class GameScene : SceneBuilder
 		Button("Button - Give Up", Call(loaderGame, "GameOver")).transform.SetParent(loaderGame.continueMenu.transform);
 		Button("Button - Restart", Call(loaderGame, "Restart"));
 		Button("Button - Quit", Call(loaderGame, "Quit"));
-		Button("Button - LeaderBoard", Call(loaderGame, "LeaderBoard"));
-		Button("Button - Screenshot", Call(loaderGame, "Screehshot"));
-		Button("Button - Share", Call(loaderGame, "Share"));
-		Button("Button - Buy Coins x2", Call(loaderGame, "PurchaseCoinsX2InGames"));
+		Button("Button - LeaderBoard", Call(loaderGame, "LeaderBoard")).transform.SetParent(gameOverMenu.transform);
+		Button("Button - Screenshot", Call(loaderGame, "Screehshot")).transform.SetParent(gameOverMenu.transform);
+		Button("Button - Share", Call(loaderGame, "Share")).transform.SetParent(gameOverMenu.transform);
+		Button("Button - Buy Coins x2", Call(loaderGame, "PurchaseCoinsX2InGames")).transform.SetParent(loaderGame.IAPCoinsX2Menu.transform);
 
 		if (scene == "Game_Math") BuildMath();
-		if (scene == "Game_Jump") BuildJumper(controller);
+		if (scene == "Game_Rocket") BuildJumper(controller);
 	}
 
 	static void BuildMath()

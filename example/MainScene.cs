@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using ColorSwitchGame;
 using UnityEngine;
@@ -25,6 +26,7 @@ public class MainScene : SceneBuilder
 		GameObject[] tutoMenus = { Obj("Menu - Bars", true, menus), Obj("Menu - Buttons", true, menus) };
 		UISprite fade = Add<UISprite>("Sprite - Fade");
 		GameObject avoidDoubleClick = Obj("Collider - Avoid Double Click", false);
+		Commands.Cover(avoidDoubleClick);
 		UILabel levelLabel = Label("Label - Level", "1");
 		GameObject unlockMenu = Obj("Menu - Unlock", false);
 		GameObject unlockMenuDisableBuy = Obj("Button - Unlock Disabled", true, unlockMenu);
@@ -112,10 +114,10 @@ public class MainScene : SceneBuilder
 		bar.joyGo = Add<UISprite>("Sprite - Joy Bar", true, tutoMenus[0]);
 		bar.lifeGo = Add<UISprite>("Sprite - Life Bar", true, tutoMenus[0]);
 		bar.energyGo = Add<UISprite>("Sprite - Energy Bar", true, tutoMenus[0]);
-		bar.foodLabelGo = Label("Label - Food", "", tutoMenus[0]);
-		bar.joyLabelGo = Label("Label - Joy", "", tutoMenus[0]);
-		bar.lifeLabelGo = Label("Label - Life", "", tutoMenus[0]);
-		bar.energyLabelGo = Label("Label - Energy", "", tutoMenus[0]);
+		bar.foodLabelGo = Label("Label - Food", "100 %", tutoMenus[0]);
+		bar.joyLabelGo = Label("Label - Joy", "100 %", tutoMenus[0]);
+		bar.lifeLabelGo = Label("Label - Life", "100 %", tutoMenus[0]);
+		bar.energyLabelGo = Label("Label - Energy", "100 %", tutoMenus[0]);
 		bar.foodPercentGo = Add<UISprite>("Sprite - Food Percent", true, tutoMenus[0]);
 		bar.joyPercentGo = Add<UISprite>("Sprite - Joy Percent", true, tutoMenus[0]);
 		bar.lifePercentGo = Add<UISprite>("Sprite - Life Percent", true, tutoMenus[0]);
@@ -137,7 +139,9 @@ public class MainScene : SceneBuilder
 		Sound sound = Add<Sound>("Sound");
 		sound.soundGO = sound;
 		sound.vacuum = Add<AudioSource>("Sound - Vacuum");
+		sound.vacuum.clip = Clip("vacuum");
 		sound.shower = Add<AudioSource>("Sound - Shower");
+		sound.shower.clip = Clip("shower");
 		FillClips(sound);
 		sound.bubble = Clips("Bubble1", "Bubble2", "Bubble3");
 		VoiceManager voice = Add<VoiceManager>("VoiceManager");
@@ -180,10 +184,10 @@ public class MainScene : SceneBuilder
 			bubble.bubble = bubble.gameObject.AddComponent<UISprite>();
 			bubble.bubbleAnimation = bubble.gameObject.AddComponent<Animation>();
 		}
-		Add<Collider>("Collider - Brosse", true, teethMenu);
 		TriggerTools brush = Add<TriggerTools>("Tool - Brosse", true, teethMenu);
 		brush.verreItem = Add<UISprite>("Sprite - Verre Brosse", true, teethMenu);
 		brush.item = Obj("Item - Brosse", false, teethMenu);
+		Add<Collider>("Collider - Brosse", true, brush.item);
 		TriggerTools vacuum = Add<TriggerTools>("Tool - Aspirateur", true, teethMenu);
 		vacuum.verreItem = Add<UISprite>("Sprite - Verre Aspirateur", true, teethMenu);
 		vacuum.item = Obj("Item - Aspirateur", false, teethMenu);
@@ -209,6 +213,7 @@ public class MainScene : SceneBuilder
 		string[] markets = { "Fruit", "Vegetable", "Drink", "Candy", "Dessert", "FastFood", "Special", "Potion" };
 		int[][] marketPrices = { new[] { 5, 10, 20 }, new[] { 5, 10, 20 }, new[] { 10, 20, 40 }, new[] { 10, 20, 40 }, new[] { 15, 30, 60 }, new[] { 15, 30, 60 }, new[] { 2, 4, 8 }, new[] { 1, 2, 5 } };
 		market.market = new GameObject[markets.Length];
+		List<GameObject>[] dearer = Array.ConvertAll(new int[6], i => new List<GameObject>());
 		for (int m = 0; m < markets.Length; m++)
 		{
 			market.market[m] = Obj("Market - " + markets[m], m == 0, marketMenu);
@@ -216,9 +221,18 @@ public class MainScene : SceneBuilder
 			for (int p = 0; p < 3; p++)
 				Set(shop, "price" + (p + 1), Label("Label - " + markets[m] + " Price " + (p + 1), marketPrices[m][p].ToString(), market.market[m]));
 			Set(market, "market" + markets[m], shop);
-			foreach (MethodInfo buy in shop.GetType().GetMethods())
-				if (buy.Name.StartsWith("Buy")) Button("Button - " + buy.Name, Call(shop, buy.Name)).transform.SetParent(market.market[m].transform);
+			MethodInfo[] buys = Array.FindAll(shop.GetType().GetMethods(), b => b.Name.StartsWith("Buy"));
+			for (int b = 0; b < buys.Length; b++)
+			{
+				GameObject button = Button("Button - " + buys[b].Name, Call(shop, buys[b].Name)).gameObject;
+				button.transform.SetParent(market.market[m].transform);
+				// The buy buttons go by price tier, the dearest last; a tier's marker (coins, or diamonds
+				// for potions) covers it and the dearer ones.
+				for (int tier = 0; tier <= b * 3 / buys.Length; tier++) dearer[(m == 7 ? 3 : 0) + tier].Add(button);
+			}
 		}
+		GameObject[] markers = { market.noCoin1GO, market.noCoin2GO, market.noCoin3GO, market.noDiamonds1GO, market.noDiamonds2GO, market.noDiamonds3GO };
+		for (int i = 0; i < markers.Length; i++) Commands.Cover(markers[i], dearer[i].ToArray());
 		Add<DragEat>("Food - Drag", true, kitchen);
 
 		// Dressing and decoration shops
@@ -365,19 +379,22 @@ public class MainScene : SceneBuilder
 		loader.bedroom = RoomButton("Button - Bedroom", loader, rooms, room, Call(animationManager, "Room"), Call(custom, "Room"), Call(lamp, "LampOnOff"), Call(lamp, "CheckEnergy"), Call(characterManager, "PetSleepShow"), Call(dirt, "Bubble"), Call(tuto, "HideArrowRoom"));
 
 		loader.dressingButton = Button("Button - Dressing", Call(loader, "ColliderEnable"), Call(loader, "DressingGraphics"), Show(dressingMenu, true), Call(characterManager, "AwakeIfSleep"), Call(bar, "AwakeIfSleep"), Call(animationManager, "Dressing"), Call(custom.dressingSkin, "Init"));
-		Button("Button - Dressing Close", Show(dressingMenu, false), Call(loader, "DressingGraphicsDestroy"), Call(animationManager, "DressingExit"), Call(animationManager, "Living"));
+		Button("Button - Dressing Close", Show(dressingMenu, false), Call(loader, "DressingGraphicsDestroy"), Call(animationManager, "DressingExit"), Call(animationManager, "Living"), Inits(custom.dressingSkin, custom.dressingHat, custom.dressingEyes, custom.dressingCloth, custom.dressingGlasses)).transform.SetParent(dressingMenu.transform);
 		loader.livingDecoButton = Button("Button - Living Deco", Show(livingDecoMenu, true), Call(custom.livingSky, "Init"));
 		loader.kitchenDecoButton = Button("Button - Kitchen Deco", Show(kitchenDecoMenu, true), Call(custom.kitchenWall, "Init"));
 		loader.bathroomDecoButton = Button("Button - Bathroom Deco", Show(bathroomDecoMenu, true), Call(custom.bathroomWall, "Init"));
 		loader.roomDecoButton = Button("Button - Room Deco", Show(roomDecoMenu, true), Call(custom.roomWall, "Init"));
-		foreach (GameObject menu in new[] { livingDecoMenu, kitchenDecoMenu, bathroomDecoMenu, roomDecoMenu })
-			Button("Button - " + menu.name.Substring(7) + " Close", Show(menu, false));
+		Button("Button - Living Deco Close", Show(livingDecoMenu, false), Inits(custom.livingSky, custom.livingGround, custom.livingCarpet, custom.livingLeft, custom.livingRight)).transform.SetParent(livingDecoMenu.transform);
+		Button("Button - Kitchen Deco Close", Show(kitchenDecoMenu, false), Inits(custom.kitchenWall, custom.kitchenFridge, custom.kitchenTable, custom.kitchenWindow)).transform.SetParent(kitchenDecoMenu.transform);
+		Button("Button - Bathroom Deco Close", Show(bathroomDecoMenu, false), Inits(custom.bathroomWall, custom.bathroomGround, custom.bathroomCarpet, custom.bathroomMirror, custom.bathroomTowel)).transform.SetParent(bathroomDecoMenu.transform);
+		Button("Button - Room Deco Close", Show(roomDecoMenu, false), Inits(custom.roomWall, custom.roomShelf, custom.roomPillow, custom.roomBed, custom.roomLamp)).transform.SetParent(roomDecoMenu.transform);
 		loader.marketButton = Button("Button - Market", Show(marketMenu, true), Call(market, "Init"), Call(market.marketFruit, "Init"));
-		Button("Button - Market Close", Show(marketMenu, false));
+		Button("Button - Market Close", Show(marketMenu, false)).transform.SetParent(marketMenu.transform);
 		loader.marketSelect = Button("Button - Market Next", Call(market, "Next"));
-		Button("Button - Market Previous", Call(market, "Previous"));
+		loader.marketSelect.transform.SetParent(marketMenu.transform);
+		Button("Button - Market Previous", Call(market, "Previous")).transform.SetParent(marketMenu.transform);
 		Button("Button - Level Required Open", Show(unlockMenu, true), Show(unlockMenuDisableBuy, false));
-		Button("Button - Unlock Close", Call(loader, "CloseUnlockMenu"), Show(unlockMenu, false));
+		Button("Button - Unlock Close", Call(loader, "CloseUnlockMenu"), Show(unlockMenu, false)).transform.SetParent(unlockMenu.transform);
 		Next(loader, "skinSelect", "Skin");
 		Next(loader, "hatSelect", "Hat");
 		Next(loader, "eyesSelect", "Eyes");
@@ -414,7 +431,7 @@ public class MainScene : SceneBuilder
 		foreach (string slot in new[] { "BathroomWall", "BathroomGround", "BathroomCarpet", "BathroomMirror", "BathroomTowel" }) LevelBonusButton(slot, loader, "DecoBathroomOpen");
 		foreach (string slot in new[] { "RoomWall", "RoomShelf", "RoomPillow", "RoomBed", "RoomLamp" }) LevelBonusButton(slot, loader, "DecoRoomOpen");
 		LevelBonusButton("Market", loader, "MarketOpen");
-		Button("Button - Level Up Close", Call(levelManager, "LevelUpClose"));
+		Button("Button - Level Up Close", Call(levelManager, "LevelUpClose")).transform.SetParent(levelUpMenu.transform);
 
 		Button("Button - Lamp", Call(bar, "Sleep"), Call(animationManager, "SleepAnimation"), Call(lamp, "LampOnOff"), Call(lamp, "CheckEnergy")).transform.SetParent(room.transform);
 		Button("Button - Eat Potion", Call(lamp, "EatPotions")).transform.SetParent(lamp.potionVideoAnimation.transform);
@@ -427,38 +444,39 @@ public class MainScene : SceneBuilder
 		foreach (string look in new[] { "UpLeft", "Up", "UpRight", "Left", "Right", "DownLeft", "Down", "DownRight" })
 			Touch(Add<Collider>("Zone - Look " + look, true, character), Call(animationManager, "LookAt" + look), Call(animationManager, "LookAtExit"));
 		Touch(sponge, Call(animationManager, "ShowerSpongeEnter"), Call(animationManager, "ShowerSpongeExit"));
+		Touch(shower, null, Call(animationManager, "ShowerExit"));
 		Button("Button - Teeth", Show(teethMenu, true), Call(animationManager, "BathTeeth"), Call(animationManager, "TeethBrush")).transform.SetParent(bathroom.transform);
 		Button("Button - Teeth Close", Show(teethMenu, false), Call(teeth, "teethExit"), Call(animationManager, "TeethBrushExit"), Call(animationManager, "Bathroom")).transform.SetParent(teethMenu.transform);
 		for (int stage = 1; stage <= 5; stage++)
 			Button("Event - Tall0" + stage, Call(animationManager, "Tall0" + stage)).transform.SetParent(character.transform);
 
-		Button("Button - Bonus Close", Show(bonus.bonusMenu, false));
-		Button("Button - Special Offer Close", Call(loader, "SpecialOfferGraphicsDestroy"), Show(bonus.specialOfferAnimation.gameObject, false));
-		Button("Button - One Shot Offer Never", Call(bonus, "Never"), Call(loader, "OneShotOfferGraphicsDestroy"), Show(bonus.oneShotOfferAnimation.gameObject, false));
+		Button("Button - Bonus Close", Show(bonus.bonusMenu, false)).transform.SetParent(bonus.bonusMenu.transform);
+		Button("Button - Special Offer Close", Call(loader, "SpecialOfferGraphicsDestroy"), Show(bonus.specialOfferAnimation.gameObject, false)).transform.SetParent(bonus.specialOfferAnimation.gameObject.transform);
+		Button("Button - One Shot Offer Never", Call(bonus, "Never"), Call(loader, "OneShotOfferGraphicsDestroy"), Show(bonus.oneShotOfferAnimation.gameObject, false)).transform.SetParent(bonus.oneShotOfferAnimation.gameObject.transform);
 		Button("Button - Challenge", Call(loader, "ChallengeGraphics"), Show(challengeMenu, true));
-		Button("Button - Challenge Close", Call(loader, "ChallengeGraphicsDestroy"), Show(challengeMenu, false));
-		Button("Button - Get Reward", Call(challenge, "GetReward"));
-		Button("Button - Achievements", Call(challenge, "Reussites"));
+		Button("Button - Challenge Close", Call(loader, "ChallengeGraphicsDestroy"), Show(challengeMenu, false)).transform.SetParent(challengeMenu.transform);
+		Button("Button - Get Reward", Call(challenge, "GetReward")).transform.SetParent(challengeMenu.transform);
+		Button("Button - Achievements", Call(challenge, "Reussites")).transform.SetParent(challengeMenu.transform);
 		Button("Button - Wheel", Call(loader, "WheelGraphics"), Show(wheelMenu, true));
-		Button("Button - Wheel Close", Call(loader, "WheelGraphicsDestroy"), Show(wheelMenu, false));
-		Button("Button - Spin", Call(wheel, "Spin"));
+		Button("Button - Wheel Close", Call(loader, "WheelGraphicsDestroy"), Show(wheelMenu, false)).transform.SetParent(wheel.backMenu.transform);
+		Button("Button - Spin", Call(wheel, "Spin")).transform.SetParent(wheel.priceMenu.transform);
 		Button("Button - Options", Show(optionMenu, true));
-		Button("Button - Notification", Call(option, "Notification"));
-		Button("Button - Mute", Call(option, "MuteSound"));
-		Button("Button - Policy", Call(option, "Policy"));
-		Button("Button - Facebook", Call(option, "Facebook"));
-		Button("Button - Rate", Call(rate, "Rate"));
-		Button("Button - Rate Bad", Call(rate, "RateBad"));
-		Button("Button - Rate Good", Call(rate, "RateGood"));
-		Button("Button - Rate No", Call(rate, "RateNo"));
-		Button("Button - Rate Later", Call(rate, "RateLater"));
+		Button("Button - Notification", Call(option, "Notification")).transform.SetParent(optionMenu.transform);
+		Button("Button - Mute", Call(option, "MuteSound")).transform.SetParent(optionMenu.transform);
+		Button("Button - Policy", Call(option, "Policy")).transform.SetParent(optionMenu.transform);
+		Button("Button - Facebook", Call(option, "Facebook")).transform.SetParent(optionMenu.transform);
+		Button("Button - Rate", Call(rate, "Rate")).transform.SetParent(optionMenu.transform);
+		Button("Button - Rate Bad", Call(rate, "RateBad"), Show(rate.rateGO.gameObject, false)).transform.SetParent(rate.rateGO.gameObject.transform);
+		Button("Button - Rate Good", Call(rate, "RateGood"), Show(rate.rateGO.gameObject, false)).transform.SetParent(rate.rateGO.gameObject.transform);
+		Button("Button - Rate No", Call(rate, "RateNo"), Show(rate.rateGO.gameObject, false)).transform.SetParent(rate.rateGO.gameObject.transform);
+		Button("Button - Rate Later", Call(rate, "RateLater"), Show(rate.rateGO.gameObject, false)).transform.SetParent(rate.rateGO.gameObject.transform);
 		Button("Button - Photo", Call(loader, "PhotoGraphics"), Show(photoMenu, true));
-		Button("Button - Photo Close", Call(loader, "PhotoRelease"), Call(loader, "PhotoGraphicsDestroy"), Show(photoMenu, false));
-		Button("Button - Screenshot", Call(photo, "Screehshot"));
-		Button("Button - Share", Call(photo, "Share"));
+		Button("Button - Photo Close", Call(loader, "PhotoRelease"), Call(loader, "PhotoGraphicsDestroy"), Show(photoMenu, false)).transform.SetParent(photoMenu.transform);
+		Button("Button - Screenshot", Call(photo, "Screehshot")).transform.SetParent(photo.menu.transform);
+		Button("Button - Share", Call(photo, "Share")).transform.SetParent(photo.menuPhoto.transform);
 		photo.reward.AddComponent<UIButton>().onClick.AddRange(new[] { Call(photo, "ShareReward"), Show(photo.reward, false) });
 		Button("Button - Album", Call(loader, "AlbumGraphics"), Show(albumMenu, true), Call(album, "Open"));
-		Button("Button - Album Close", Call(loader, "AlbumGraphicsDestroy"), Show(albumMenu, false));
+		Button("Button - Album Close", Call(loader, "AlbumGraphicsDestroy"), Show(albumMenu, false)).transform.SetParent(albumMenu.transform);
 		Button("Button - Visit", Call(loader, "VisitGraphics"), Call(loader, "Visitor"));
 		foreach (string game in new[] { "Math", "Candy", "Stacker", "Runner", "Jumper", "Ninja", "Sea", "Orbit" })
 			Button("Button - Game " + game, Call(loader, "Game" + game));
@@ -503,10 +521,16 @@ public class MainScene : SceneBuilder
 		Button("Button - Level Bonus " + slot, () => Loader.buttonNameInvoked = slot + "Select", Call(loader, open));
 	}
 
+	/// <summary>Closing a shop's menu puts each of its slots back to the saved item.</summary>
+	static Action Inits(params MonoBehaviour[] slots)
+	{
+		return () => Array.ForEach(slots, slot => slot.SendMessage("Init", SendMessageOptions.DontRequireReceiver));
+	}
+
 	static void Touch(Component zone, Action press, Action release)
 	{
 		UIEventTrigger trigger = zone.gameObject.AddComponent<UIEventTrigger>();
-		trigger.onPress.Add(press);
+		if (press != null) trigger.onPress.Add(press);
 		if (release != null) trigger.onRelease.Add(release);
 	}
 
@@ -517,7 +541,11 @@ public class MainScene : SceneBuilder
 			if (field.FieldType == typeof(AudioClip) && field.GetValue(target) == null)
 				field.SetValue(target, Clip(field.Name));
 			else if (field.FieldType == typeof(AudioSource) && field.GetValue(target) == null)
-				field.SetValue(target, Add<AudioSource>(target.GetType().Name + " - " + field.Name));
+			{
+				AudioSource source = Add<AudioSource>(target.GetType().Name + " - " + field.Name);
+				source.clip = Clip(field.Name);
+				field.SetValue(target, source);
+			}
 	}
 
 	/// <summary>Gives each GameObject field a hidden object named after the field.</summary>

@@ -23,7 +23,7 @@ public class CareTests
 	public void Job07_Bath_ScrubbingMoreThan20SpotsThenRinsingMakesThePetClean()
 	{
 		Play.Returning(("Dirt_Time", 72001f), ("Coins", 0));
-		Play.Run("click Button - Bathroom");
+		Play.Run("click Button - Bathroom", "wait 0.2");
 		Play.Run(Scrub(1, 20));
 		Play.Run(Rinse(1));
 		Play.Run(Scrub(21, 21));
@@ -32,12 +32,16 @@ public class CareTests
 		Assert.Equal(0, PlayerPrefs.GetInt("Coins"));
 
 		Play.Run(Rinse(21));
+		Assert.Contains("SHOWER_EXIT", Play.Get<Animator>("Character").triggers);
 		Play.Run("wait 1");
 		Assert.Equal("Null", DirtTexture());
 		Assert.Equal(5, PlayerPrefs.GetInt("Coins"));
 		Assert.Equal(0, PlayerPrefs.GetFloat("Dirt_Time"));
 		Assert.Equal(20, PlayerPrefs.GetInt("BarLevel"));
 		Assert.Equal(1, BarManager.lifeNow, 0.001);
+
+		Play.Run("click Button - Living", "wait 0.2");
+		Assert.Contains("Bubble 1 is hidden", Play.Output("stay Bubble 1 with Collider - Shower"));
 	}
 
 	[Theory]
@@ -55,8 +59,10 @@ public class CareTests
 	public void Job08_Teeth_BrushingMoreThan40ContactsCleansThemAndLeavingGivesPoints()
 	{
 		Play.Returning(("TeethBrushDirt_Time", 36001f), ("Coins", 0));
-		Play.Run("click Button - Bathroom", "click Button - Teeth");
+		Play.Run("click Button - Bathroom", "wait 0.2", "click Button - Teeth");
 		Assert.Contains("TEETH_BRUSH", Play.Get<Animator>("Character").triggers);
+		Assert.Contains("Collider - Brosse is hidden", Play.Output("enter Bubble Teeth 1 with Collider - Brosse"));
+		Play.Run("drag Tool - Brosse");
 		for (int round = 0; round < 5; round++)
 			Play.Run(Enumerable.Range(1, 8).Select(i => "enter Bubble Teeth " + i + " with Collider - Brosse").Append("wait 5.1").ToArray());
 		Assert.Equal("TeethDirt", DirtTexture());
@@ -73,7 +79,7 @@ public class CareTests
 	public void Teeth_VacuumingEveryDirtSpotWashesThemAndTheToolGoesBack()
 	{
 		Play.Returning(("TeethWashDirt_Time", 36001f), ("Coins", 0));
-		Play.Run("click Button - Bathroom", "click Button - Teeth", "drag Tool - Aspirateur");
+		Play.Run("click Button - Bathroom", "wait 0.2", "click Button - Teeth", "drag Tool - Aspirateur");
 		Assert.True(Play.Shown("Item - Aspirateur"));
 		for (int i = 1; i <= 6; i++)
 			if (Play.Shown("Sprite - Dirt#" + i)) Play.Run("enter Item - Aspirateur with Sprite - Dirt#" + i, "wait 1.1");

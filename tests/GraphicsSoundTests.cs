@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -12,6 +13,8 @@ public class GraphicsSoundTests
 		UISprite fade = Play.Get<UISprite>("Sprite - Fade");
 		Assert.Equal(0, fade.color.r);
 		Assert.InRange(fade.alpha, 0.5f, 0.99f);
+		Assert.Contains("Button - Bathroom is covered by Collider - Avoid Double Click", Play.Output("click Button - Bathroom"));
+		Assert.True(Play.Shown("Room - Kitchen"));
 
 		Play.Run("wait 0.25");
 		Assert.False(Play.Shown("Collider - Avoid Double Click"));
@@ -49,22 +52,15 @@ public class GraphicsSoundTests
 	public void Job21_Sound_ShowerAndVacuumLoopWhileHeldAndMuteSilencesEffectsUntilUnmuted()
 	{
 		Play.Returning();
-		Play.Run("click Button - Bathroom", "press Button - Shower");
-		Assert.True(Play.Get<AudioSource>("Sound - Shower").isPlaying);
-		Play.Run("release Button - Shower");
-		Assert.False(Play.Get<AudioSource>("Sound - Shower").isPlaying);
-		Play.Run("click Button - Teeth", "drag Tool - Aspirateur");
-		Assert.True(Play.Get<AudioSource>("Sound - Vacuum").isPlaying);
-		Play.Run("release Tool - Aspirateur");
-		Assert.False(Play.Get<AudioSource>("Sound - Vacuum").isPlaying);
+		Play.Run("click Button - Bathroom", "wait 0.2");
+		Assert.Contains("[Sound] play shower", Play.Output("press Button - Shower"));
+		Assert.Contains("[Sound] stop shower", Play.Output("release Button - Shower"));
+		string vacuum = Play.Output("click Button - Teeth", "drag Tool - Aspirateur", "drag Tool - Aspirateur");
+		Assert.Single(Regex.Matches(vacuum, "play vacuum"));
+		Assert.Contains("[Sound] stop vacuum", Play.Output("release Tool - Aspirateur"));
 
-		Play.Run("click Button - Options", "click Button - Mute", "click Button - Wheel", "enter Wheel Pointer with Coins x50");
+		Assert.DoesNotContain("[Sound]", Play.Output("click Button - Options", "click Button - Mute", "click Button - Wheel", "enter Wheel Pointer with Coins x50"));
 		Assert.Equal(1, PlayerPrefs.GetInt("Mute"));
-		Assert.True(AudioListener.pause);
-		Assert.NotEqual("wheel", Play.LastSound());
-
-		Play.Run("click Button - Mute", "enter Wheel Pointer with Coins x50");
-		Assert.False(AudioListener.pause);
-		Assert.Equal("wheel", Play.LastSound());
+		Assert.Contains("[Sound] play wheel", Play.Output("click Button - Mute", "enter Wheel Pointer with Coins x50"));
 	}
 }

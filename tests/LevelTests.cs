@@ -7,7 +7,7 @@ public class LevelTests
 	public void Job11_Level_BoostedBathPointsPass100ForALevelThatUnlocksTheShops()
 	{
 		Play.Returning(("Level", 2), ("BarLevel", 85), ("Level_Boost", 10f), ("Dirt_Time", 72001f));
-		Play.Run("click Button - Bathroom");
+		Play.Run("click Button - Bathroom", "wait 0.2");
 		Play.Run(CareTests.Scrub(1, 21));
 		Play.Run(CareTests.Rinse(1));
 
@@ -32,7 +32,7 @@ public class LevelTests
 	public void Level_DressingBonusShortcutOpensTheItemOfTheCurrentLevel(string slot)
 	{
 		Play.Returning(("Level", 3));
-		Play.Run("click Button - Dressing", "click Button - Dressing Close", "click Button - Level Bonus " + slot);
+		Play.Run("click Button - Dressing", "wait 0.2", "click Button - Dressing Close", "click Button - Level Bonus " + slot);
 
 		Assert.True(Play.Shown("Menu - Dressing"));
 		Assert.Equal("300", Play.Text("Label - Price"));

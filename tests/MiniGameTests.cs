@@ -9,6 +9,12 @@ public class MiniGameTests
 {
 	const string CoinsX2 = "com.garvevel.panda.coinsx2ingames";
 
+	/// <summary>The jumper's player falls: its script, not in this code, asks the session to offer a continue.</summary>
+	static void Fall()
+	{
+		Play.Find("GameController").SendMessage("ContinueMenu");
+	}
+
 	static void Answer(bool right)
 	{
 		string[] sum = Play.Text("Label - Question").Split(" + ");
@@ -34,13 +40,13 @@ public class MiniGameTests
 	public void Job20_MiniGameLaunch_SavesTimeAndBarsLoadsItsSceneAndRoomsAreRebuiltOnReturn(string button, string scene)
 	{
 		Play.Returning(Play.LeftAgo(3600), ("Character_BarFood", 1f));
-		Play.Run("click Button - Kitchen", "click Button - " + button);
+		Play.Run("click Button - Kitchen", "wait 0.2", "click Button - " + button);
 		Assert.Equal(scene, SceneManager.GetActiveScene().name);
 		Assert.Equal(1, PlayerPrefs.GetInt("Character_IsPlaying"));
 		Assert.Equal(0.5f, PlayerPrefs.GetFloat("Character_BarFood"), 2);
 		Assert.InRange(DateTime.Now - DateTime.FromBinary(long.Parse(PlayerPrefs.GetString("Quit_Time"))), TimeSpan.Zero, TimeSpan.FromMinutes(1));
 
-		Play.Run("click Button - Quit", "click Button - Kitchen");
+		Play.Run("click Button - Quit", "click Button - Kitchen", "wait 0.2");
 		Assert.Equal("Room - Kitchen", Play.Find("Wall_0(Clone)").transform.parent.name);
 	}
 
@@ -73,14 +79,20 @@ public class MiniGameTests
 	public void MiniGame_CoinsX2_UnpaidPurchaseChangesNothingButADeliveredOneDoublesGameOverCoins()
 	{
 		Play.Returning(("Coins", 100));
-		Play.Run("click Button - Game Sea", "click Button - Restart", "enter Item - Coin with Player");
+		Play.Run("click Button - Game Jumper", "enter Item - Coin with Player");
+		Assert.Contains("Button - Buy Coins x2 is hidden", Play.Output("click Button - Buy Coins x2"));
+		Fall();
+		Play.Run("click Button - Give Up");
+		Assert.Equal(102, PlayerPrefs.GetInt("Coins"));
 		Assert.Contains("[Billing] Purchase " + CoinsX2 + " unpaid", Play.Output("click Button - Buy Coins x2"));
 		Assert.Equal(0, PlayerPrefs.GetInt("Game_CoinX2"));
 
 		AndroidInAppPurchaseManager.Client.DeliverPurchase(CoinsX2);
 		Assert.False(Play.Find("Menu - Buy Coins x2").activeSelf);
+		Play.Run("click Button - Restart", "enter Item - Coin with Player");
+		Fall();
 		Play.Run("click Button - Give Up");
-		Assert.Equal(104, PlayerPrefs.GetInt("Coins"));
+		Assert.Equal(106, PlayerPrefs.GetInt("Coins"));
 		Assert.Equal("2", Play.Text("Label - Game Over Coins"));
 	}
 
@@ -116,6 +128,8 @@ public class MiniGameTests
 	{
 		Play.Returning(("Game_Math_BestScore", 7));
 		Play.Run("click Button - Game Math");
+		Answer(false);
+		Play.Run("click Button - Give Up");
 		Assert.Contains("[GooglePlay] Connect", Play.Output("click Button - LeaderBoard"));
 		Assert.Equal("Player", LoaderGame.currentPlayer.name);
 
@@ -129,6 +143,8 @@ public class MiniGameTests
 	{
 		Play.Returning();
 		Play.Run("click Button - Game Math");
+		Answer(false);
+		Play.Run("click Button - Give Up");
 		Assert.Contains("[Share] ShareMedia My Panda MyGame_Mathscore:0 1280x720", Play.Output("click Button - Screenshot"));
 	}
 
@@ -151,7 +167,7 @@ public class MiniGameTests
 	public void Job25_ColourSwitch_OnlyThePlayerPicksUpACoinForBonusCoinsAndAScore()
 	{
 		Play.Returning();
-		Play.Run("click Button - Game Sea");
+		Play.Run("click Button - Game Jumper");
 		Assert.Equal(6, Play.Get<CSGGameController>("GameController").sectionGap);
 		Assert.Equal("Section 1", Play.Find("Coin(Clone)").transform.parent.name);
 
@@ -168,12 +184,12 @@ public class MiniGameTests
 	}
 
 	[Theory]
-	[InlineData(0, "Coins")]
-	[InlineData(1, null)]
+	[InlineData(0, "[Sound] play Coins")]
+	[InlineData(1, "")]
 	public void Job26_JumperSound_CoinPickupPlaysTheCoinsSoundUnlessMuted(int mute, string sound)
 	{
 		Play.Returning(("Mute", mute));
-		Play.Run("click Button - Game Sea", "enter Item - Coin with Player");
-		Assert.Equal(sound, Play.LastSound());
+		Play.Run("click Button - Game Jumper");
+		Assert.Equal(sound, Play.Output("enter Item - Coin with Player").Trim());
 	}
 }

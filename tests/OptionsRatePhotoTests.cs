@@ -52,7 +52,7 @@ public class OptionsRatePhotoTests
 	public void Job16_Rate_PromptShowsOnLevelsThatAreMultiplesOfThreeOrFive(int level, bool shown)
 	{
 		Play.Returning(("Level", level));
-		Play.Run("click Button - Rate");
+		Play.Run("click Button - Options", "click Button - Rate");
 		Assert.Equal(shown, Play.Shown("Menu - Rate"));
 	}
 
@@ -63,8 +63,9 @@ public class OptionsRatePhotoTests
 	public void Rate_EachAnswer_IsPassedToTheRatingService(string button, string message)
 	{
 		Play.Returning(("Level", 3));
-		Play.Run("click Button - Rate");
+		Play.Run("click Button - Options", "click Button - Rate");
 		Assert.Contains(message, Play.Output("click Button - " + button));
+		Assert.False(Play.Shown("Menu - Rate"));
 		Assert.DoesNotContain("ShouldPromptForRating True", Play.Output("click Button - Rate"));
 	}
 
@@ -76,7 +77,8 @@ public class OptionsRatePhotoTests
 		Application.systemLanguage = language;
 		try
 		{
-			Play.Returning();
+			Play.Returning(("Level", 3));
+			Play.Run("click Button - Options", "click Button - Rate");
 			Assert.Contains("[Share] SendMail " + subject, Play.Output("click Button - Rate Bad"));
 		}
 		finally
@@ -100,7 +102,8 @@ public class OptionsRatePhotoTests
 		Play.Run("click Button - Share Reward");
 		Assert.Equal(6, PlayerPrefs.GetInt("Diamonds"));
 		Game.Launch();
-		Play.Run("click Button - Photo");
+		Play.Run("click Button - Photo", "click Button - Share Reward");
 		Assert.False(Play.Shown("Button - Share Reward"));
+		Assert.Equal(6, PlayerPrefs.GetInt("Diamonds"));
 	}
 }

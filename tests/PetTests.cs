@@ -61,10 +61,10 @@ public class PetTests
 	public void Pet_GrowthStageIsSavedPlacesThePetAndComesBackAtLaunch(int stage)
 	{
 		Play.Returning();
-		Play.Run("click Event - Tall0" + stage, "click Button - Bedroom");
+		Play.Run("click Event - Tall0" + stage, "click Button - Bedroom", "wait 0.2");
 		Assert.Equal(stage, PlayerPrefs.GetInt("Character_Grow"));
 		Assert.Equal("Room" + stage, Play.Get<Animation>("Character").playing);
-		Assert.False(Play.Get<Collider>("Collider - Head").enabled);
+		Assert.Contains("Collider - Hip has its collider off", Play.Output("press Collider - Hip"));
 
 		Play.Run("wait 4");
 		Assert.True(Play.Get<Collider>("Collider - Head").enabled);

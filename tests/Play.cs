@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -77,13 +76,5 @@ public static class Play
 	public static bool Shown(string name)
 	{
 		return Find(name).activeInHierarchy;
-	}
-
-	/// <summary>The clip of the last sound effect the interface kit played this launch, null if none.</summary>
-	public static string LastSound()
-	{
-		FieldInfo field = typeof(NGUITools).GetField("soundSource", BindingFlags.NonPublic | BindingFlags.Static);
-		AudioSource source = (AudioSource)field.GetValue(null);
-		return source == null ? null : source.clip.name;
 	}
 }

@@ -46,6 +46,29 @@ public class ShopTests
 	}
 
 	[Fact]
+	public void Market_TheFirstTierShortOfMoneyAndTheDearerOnesAreCovered()
+	{
+		Play.Returning(("Coins", 15));
+		Play.Run("click Button - Market", "click Button - BuyBrochetteDeFruit", "click Button - BuyCoco", "click Button - BuyMelon", "click Button - Market Previous", "click Button - BuyPotionEnergy");
+		Assert.Equal(5, PlayerPrefs.GetInt("Coins"));
+		Assert.Equal(1, PlayerPrefs.GetInt("Coco"));
+		Assert.Equal(0, PlayerPrefs.GetInt("Melon") + PlayerPrefs.GetInt("BrochetteDeFruit") + PlayerPrefs.GetInt("PotionEnergy"));
+		Assert.Equal(0, PlayerPrefs.GetInt("Diamonds"));
+	}
+
+	[Fact]
+	public void Shops_ClosingAMenuPutsBackTheSavedItems()
+	{
+		Play.Returning(("Level", 5));
+		Play.Run("click Button - Dressing", "wait 0.2", "click Tab - Hat", "click Button - Hat Next", "click Button - Dressing Close");
+		Assert.Equal("Hat0(Clone)", Play.Find("Character Hat").transform.GetChild(0).name);
+		Assert.Equal(1, Play.Find("Character Hat").transform.childCount);
+		Play.Run("click Button - Living Deco", "click Tab - Sky", "click Button - Sky Next", "click Button - Living Deco Close");
+		Assert.Contains(EngineLoop.Objects(), go => go.name == "Sky_0(Clone)");
+		Assert.DoesNotContain(EngineLoop.Objects(), go => go.name == "Sky_1(Clone)");
+	}
+
+	[Fact]
 	public void Market_NewMarketBadgeShowsOnlyOnTheFirstVisitAtItsLevel()
 	{
 		Play.Returning(("Level", 2));
@@ -63,7 +86,7 @@ public class ShopTests
 	public void DragEat_DraggingFoodOpensTheMouthAndReleasingPutsItBack(float food, bool excited)
 	{
 		Play.Returning(("Character_BarFood", food));
-		Play.Run("click Button - Kitchen", "drag Food - Drag");
+		Play.Run("click Button - Kitchen", "wait 0.2", "drag Food - Drag");
 		Assert.True(Play.Get<Collider>("Collider - Food Container").enabled);
 		Assert.False(Play.Get<Collider>("Collider - Head").enabled);
 		Assert.Equal(excited, Play.Get<Animator>("Character").triggers.Contains("FOOD_EXCITING"));
@@ -78,7 +101,7 @@ public class ShopTests
 	public void Job09_Dressing_BuyingAHatWithCoinsPutsItOnThePet()
 	{
 		Play.Returning(("Coins", 150));
-		Play.Run("click Button - Dressing", "click Tab - Hat", "click Button - Hat Next", "click Button - Hat Purchase");
+		Play.Run("click Button - Dressing", "wait 0.2", "click Tab - Hat", "click Button - Hat Next", "click Button - Hat Purchase");
 
 		Assert.Equal(50, PlayerPrefs.GetInt("Coins"));
 		Assert.Equal(1, PlayerPrefs.GetInt("Character_Custom_Hat1"));
@@ -105,7 +128,7 @@ public class ShopTests
 	public void Dressing_ShortOfCoinsThePurchaseFallsBackToDiamonds(int coins, int diamonds, int coinsLeft, int diamondsLeft, int owned)
 	{
 		Play.Returning(("Coins", coins), ("Diamonds", diamonds));
-		Play.Run("click Button - Dressing", "click Tab - Hat", "click Button - Hat Next", "click Button - Hat Purchase");
+		Play.Run("click Button - Dressing", "wait 0.2", "click Tab - Hat", "click Button - Hat Next", "click Button - Hat Purchase");
 
 		Assert.Equal(coinsLeft, PlayerPrefs.GetInt("Coins"));
 		Assert.Equal(diamondsLeft, PlayerPrefs.GetInt("Diamonds"));
@@ -116,7 +139,7 @@ public class ShopTests
 	public void Dressing_ItemAboveTheLevelFillsTheUnlockMenuAndUnlockPaysDiamonds()
 	{
 		Play.Returning(("Diamonds", 30));
-		Play.Run("click Button - Dressing", "click Tab - Glasses", "click Button - Glasses Previous");
+		Play.Run("click Button - Dressing", "wait 0.2", "click Tab - Glasses", "click Button - Glasses Previous");
 		Assert.True(Play.Shown("Button - Level Required"));
 		Assert.True(Play.Shown("Sprite - Surprise"));
 
@@ -139,7 +162,7 @@ public class ShopTests
 		Play.Returning();
 		Assert.True(Play.Shown("Badge - hatNotifs"));
 
-		Play.Run("click Button - Dressing", "click Tab - Hat", "click Button - Hat Next");
+		Play.Run("click Button - Dressing", "wait 0.2", "click Tab - Hat", "click Button - Hat Next");
 		Assert.True(Play.Get<UILabel>("Label - New Item").enabled);
 		Assert.False(Play.Shown("Badge - hatNotifs"));
 
@@ -151,7 +174,7 @@ public class ShopTests
 	public void Job10_RoomDecoration_BuyingAFridgeFurnishesTheKitchen()
 	{
 		Play.Returning(("Coins", 150));
-		Play.Run("click Button - Kitchen", "click Button - Kitchen Deco", "click Tab - Fridge", "click Button - Fridge Next", "click Button - Fridge Purchase");
+		Play.Run("click Button - Kitchen", "wait 0.2", "click Button - Kitchen Deco", "click Tab - Fridge", "click Button - Fridge Next", "click Button - Fridge Purchase");
 
 		Assert.Equal(50, PlayerPrefs.GetInt("Coins"));
 		Assert.Equal(1, PlayerPrefs.GetInt("Kitchen_Custom_Fridge1"));
@@ -159,7 +182,7 @@ public class ShopTests
 		Assert.Equal(1, PlayerPrefs.GetFloat("Level_Boost"));
 
 		Play.Launch();
-		Play.Run("click Button - Kitchen");
+		Play.Run("click Button - Kitchen", "wait 0.2");
 		Assert.Equal(1, Count("Fridge_1(Clone)"));
 	}
 
@@ -169,7 +192,7 @@ public class ShopTests
 	public void Deco_UnlockingABathroomItemMarksItSeen(string slot)
 	{
 		Play.Returning(("Diamonds", 20));
-		Play.Run("click Button - Bathroom", "click Button - Bathroom Deco", "click Tab - " + slot);
+		Play.Run("click Button - Bathroom", "wait 0.2", "click Button - Bathroom Deco", "click Tab - " + slot);
 		Play.Run(Enumerable.Repeat("click Button - " + slot + " Next", 3).Concat(new[] { "click Button - " + slot + " Purchase", "click Button - Level Required Open", "click Button - " + slot + " Unlock" }).ToArray());
 
 		Assert.Equal(1, PlayerPrefs.GetInt("Bathroom_Custom_" + slot + "3"));
@@ -180,7 +203,7 @@ public class ShopTests
 	public void Deco_BrowsingSkipsTheEmptySlotWhichOnlyButtonOffPicks()
 	{
 		Play.Returning(("Room_Custom_Lamp2", 1), ("Room_Custom_LampInit", 2));
-		Play.Run("click Button - Bedroom", "click Button - Room Deco", "click Tab - Room Lamp");
+		Play.Run("click Button - Bedroom", "wait 0.2", "click Button - Room Deco", "click Tab - Room Lamp");
 		Assert.True(Play.Shown("Button - On"));
 
 		Play.Run("click Button - Room Lamp ButtonOff");
@@ -198,10 +221,10 @@ public class ShopTests
 	{
 		Play.Returning();
 		Assert.Equal(0, Count("Fridge_0(Clone)"));
-		Play.Run("click Button - Kitchen", "click Button - Living", "click Button - Kitchen");
+		Play.Run("click Button - Kitchen", "wait 0.2", "click Button - Living", "wait 0.2", "click Button - Kitchen", "wait 0.2");
 		Assert.Equal(1, Count("Fridge_0(Clone)"));
 
-		Play.Run("click Button - Game Math", "wait 1", "click Button - Quit", "wait 1", "click Button - Kitchen");
+		Play.Run("click Button - Game Math", "wait 1", "click Button - Quit", "wait 1", "click Button - Kitchen", "wait 0.2");
 		Assert.Equal(1, Count("Fridge_0(Clone)"));
 	}
 }

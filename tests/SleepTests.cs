@@ -7,18 +7,18 @@ public class SleepTests
 	public void Job03_Sleep_LampPutsThePetToSleepAndWakingGrantsALevel()
 	{
 		Play.Returning(("Character_BarEnergy", 0.6f));
-		Play.Run("click Button - Bedroom", "click Button - Lamp", "wait 36");
+		Play.Run("click Button - Bedroom", "wait 0.2", "click Button - Lamp", "wait 36");
 
 		Assert.Equal(1, PlayerPrefs.GetInt("Character_IsSleeping"));
 		Assert.True(Play.Shown("Sprite - Lamp Light"));
 		Assert.Contains("SLEEP_IDLE", Play.Get<Animator>("Character").triggers);
 		Assert.Equal(0.61, BarManager.energyNow, 0.001);
 
-		Play.Run("click Button - Living");
+		Play.Run("click Button - Living", "wait 0.2");
 		Assert.False(Play.Shown("Character"));
 		Assert.True(Play.Shown("Sprite - Zzz"));
 
-		Play.Run("click Button - Dressing", "wait 1.1");
+		Play.Run("click Button - Dressing", "wait 0.2", "wait 1.1");
 		Assert.True(Play.Shown("Character"));
 		Assert.Equal(0, PlayerPrefs.GetInt("Character_IsSleeping"));
 		Assert.Equal(2, PlayerPrefs.GetInt("Level"));
@@ -32,7 +32,7 @@ public class SleepTests
 		Assert.False(Play.Shown("Character"));
 		Assert.True(Play.Shown("Sprite - Zzz"));
 
-		Play.Run("click Button - Bedroom");
+		Play.Run("click Button - Bedroom", "wait 0.2");
 		Assert.True(Play.Shown("Character"));
 		Assert.False(Play.Shown("Sprite - Zzz"));
 		Assert.True(Play.Shown("Sprite - Lamp Light"));
@@ -51,7 +51,7 @@ public class SleepTests
 		Play.Run("wait 36");
 		Assert.True(BarManager.energyNow > 0.5f, "asleep at launch: " + BarManager.energyNow);
 
-		Play.Run("click Button - Bedroom", "click Button - Lamp");
+		Play.Run("click Button - Bedroom", "wait 0.2", "click Button - Lamp");
 		float awake = BarManager.energyNow;
 		Play.Run("wait 36");
 		Assert.True(BarManager.energyNow < awake, "woken: " + awake + " -> " + BarManager.energyNow);
@@ -61,7 +61,8 @@ public class SleepTests
 	public void Job04_EnergyPotion_OfferedAtHalfEnergyFillsEnergyWhenEaten()
 	{
 		Play.Returning(("Character_BarEnergy", 0.45f));
-		Play.Run("click Button - Bedroom");
+		Assert.Contains("Button - Eat Potion is hidden", Play.Output("click Button - Eat Potion"));
+		Play.Run("click Button - Bedroom", "wait 0.2");
 		Assert.True(Play.Shown("Menu - Potion"));
 
 		Play.Run("click Button - Eat Potion", "wait 0.1", "pause");
@@ -74,7 +75,7 @@ public class SleepTests
 	public void Lamp_PotionOfferHidesOnceSleepHasBroughtEnergyAboveHalf()
 	{
 		Play.Returning(("Character_BarEnergy", 0.49f));
-		Play.Run("click Button - Bedroom", "click Button - Lamp", "wait 60");
+		Play.Run("click Button - Bedroom", "wait 0.2", "click Button - Lamp", "wait 60");
 		Assert.True(Play.Shown("Menu - Potion"));
 
 		Play.Run("click Button - Lamp", "wait 0.1");

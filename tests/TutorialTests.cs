@@ -17,7 +17,7 @@ public class TutorialTests
 		Assert.True(Play.Shown("Arrow - Kitchen"));
 		Assert.True(Play.Shown("Button - Skip"));
 
-		Play.Run("click Arrow - Food", "click Button - Bathroom");
+		Play.Run("click Arrow - Food", "click Button - Bathroom", "wait 0.2");
 		Assert.True(Play.Shown("Arrow - Sponge"));
 		for (int i = 1; i <= 21; i++) Play.Run("enter Bubble " + i + " with Collider - Sponge");
 		Assert.True(Play.Shown("Arrow - Shower"));

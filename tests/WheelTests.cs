@@ -23,6 +23,7 @@ public class WheelTests
 		Assert.Equal(1, PlayerPrefs.GetInt("WheelCount"));
 		Assert.True(Play.Shown("Prize - Diamonds x10"));
 		Assert.True(Play.Shown("Button - Wheel Back"));
+		Assert.Contains("Button - Spin is hidden", Play.Output("click Button - Spin"));
 	}
 
 	[Theory]

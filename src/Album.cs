@@ -26,6 +26,5 @@ public class Album : MonoBehaviour {
 
 	public void GiveSticker () {
 		PlayerPrefs.SetInt("Stickers_Progress", PlayerPrefs.GetInt("Stickers_Progress") + 1);
-		progressLabel.text = PlayerPrefs.GetInt("Stickers_Progress").ToString();
 	}
 }

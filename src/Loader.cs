@@ -465,7 +465,7 @@ public class Loader : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Same steps as SkinSelect, for glasses.
+	/// Same click pattern as SkinSelect, for the glasses tab.
 	/// </summary>
 	void GlassesSelect()
 	{

@@ -45,8 +45,7 @@ public class TimeCompare : MonoBehaviour {
 		DateTime quitTime = DateTime.FromBinary(long.Parse(PlayerPrefs.GetString("Quit_Time")));
 		DateTime now = DateTime.Now;
 
-		// A clock set back gives no negative time away.
-		timeDiff = Math.Max(0, (float)(now - quitTime).TotalSeconds);
+		timeDiff = (float)(now - quitTime).TotalSeconds;
 
 		// A new day stays true until BonusManager has paid it, even across a same-day resume.
 		newDay = newDay || now.Date != quitTime.Date;

@@ -64,6 +64,9 @@ public class BarsTests
 	public void Bars_JoyWhenLeavingForAMiniGameIsReadBackAsJoyDiff()
 	{
 		Play.Returning(("Character_BarJoy", 0.7f), ("Character_EnergyDiff", 0.4f));
+		Play.Run("pause", "resume");
+		Assert.Equal(0, BarManager.joyDiff);
+
 		Play.Run("click Button - Game Math", "wait 1", "click Button - Quit", "wait 1");
 
 		Assert.Equal(0.7, BarManager.joyDiff, 0.001);

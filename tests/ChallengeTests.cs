@@ -44,7 +44,7 @@ public class ChallengeTests
 		string signIn = Play.Output("click Button - Achievements");
 		Assert.Contains("[GooglePlay] Connect", signIn);
 		Assert.DoesNotContain("IncrementAchievementById", signIn);
-		Assert.Equal("Player", IDManager.currentPlayer.name);
+		Assert.Same(GooglePlayManager.Instance.player, IDManager.currentPlayer);
 
 		string sent = Play.Output("click Button - Achievements");
 		Assert.Contains("IncrementAchievementById YOUR_ACHIEVEMENT_ID_CHALLENGER 2", sent);

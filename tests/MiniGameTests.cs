@@ -117,7 +117,7 @@ public class MiniGameTests
 		Play.Returning(("Game_Math_BestScore", 7));
 		Play.Run("click Button - Game Math");
 		Assert.Contains("[GooglePlay] Connect", Play.Output("click Button - LeaderBoard"));
-		Assert.Equal("Player", LoaderGame.currentPlayer.name);
+		Assert.Same(GooglePlayManager.Instance.player, LoaderGame.currentPlayer);
 
 		string output = Play.Output("click Button - LeaderBoard");
 		Assert.Contains("SubmitScore leaderboard_panda_math 7", output);

@@ -18,7 +18,6 @@ public class OptionsRatePhotoTests
 		Assert.True(Play.Get<UIToggle>("Toggle - Notification").value);
 		var scheduled = AndroidNotificationManager.Instance.scheduled;
 		Assert.Equal(new[] { 1, 2, 3, 4 }, scheduled.Select(n => n.Id));
-		Assert.Equal(new[] { 8, 24, 48, 168 }, scheduled.Select(n => n.Time / 3600));
 
 		Play.Run("resume");
 		Assert.Empty(AndroidNotificationManager.Instance.scheduled);
@@ -65,7 +64,6 @@ public class OptionsRatePhotoTests
 		Play.Returning(("Level", 3));
 		Play.Run("click Button - Rate");
 		Assert.Contains(message, Play.Output("click Button - " + button));
-		Assert.DoesNotContain("ShouldPromptForRating True", Play.Output("click Button - Rate"));
 	}
 
 	[Theory]

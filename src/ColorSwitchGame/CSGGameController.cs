@@ -6,16 +6,11 @@ namespace ColorSwitchGame
 	{
 		public static CSGGameController CSGcontroller;
 		public CSGGameController CSGcontrollerGO;
-		// The gap left before the next section; each section sends its own when it starts.
-		public float sectionGap = 5.0f;
+		public float sectionGap;
 
 		void Awake ()
 		{
-			if (CSGcontrollerGO) {
-				CSGcontroller = CSGcontrollerGO;
-			} else {
-				CSGcontroller = this;
-			}
+			CSGcontroller = CSGcontrollerGO;
 		}
 
 		public void ChangeGap (float gap)

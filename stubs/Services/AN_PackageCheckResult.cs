@@ -1,12 +1,10 @@
 // Stand-in for the device plug-in's AN_PackageCheckResult: whether the asked app is installed.
 public class AN_PackageCheckResult
 {
-	public string packageName;
 	readonly bool succeeded;
 
-	public AN_PackageCheckResult(string packageName, bool succeeded)
+	public AN_PackageCheckResult(bool succeeded)
 	{
-		this.packageName = packageName;
 		this.succeeded = succeeded;
 	}
 

@@ -1,4 +1,6 @@
 // Stand-in for the video-ads package's Advertisement: the video plays to its end at once.
+using System;
+
 namespace UnityEngine.Advertisements
 {
 	public static class Advertisement
@@ -8,7 +10,7 @@ namespace UnityEngine.Advertisements
 
 		public static void Show(string placementId, ShowOptions options)
 		{
-			Debug.Log("[Ads] Show " + placementId + " " + result);
+			Console.WriteLine("[Ads] Show " + placementId + " " + result);
 			if (options != null && options.resultCallback != null) options.resultCallback(result);
 		}
 	}

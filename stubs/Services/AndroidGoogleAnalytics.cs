@@ -1,11 +1,11 @@
 // Stand-in for the device plug-in's AndroidGoogleAnalytics: screen views are only printed.
+using System;
 using SA.Common.Pattern;
-using UnityEngine;
 
 public class AndroidGoogleAnalytics : Singleton<AndroidGoogleAnalytics>
 {
 	public void SendView(string name)
 	{
-		Debug.Log("[Analytics] SendView " + name);
+		Console.WriteLine("[Analytics] SendView " + name);
 	}
 }

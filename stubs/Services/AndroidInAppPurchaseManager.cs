@@ -1,6 +1,5 @@
 // Stand-in for the device plug-in's AndroidInAppPurchaseManager: in-app billing that is never paid.
 using System;
-using UnityEngine;
 
 public class AndroidInAppPurchaseManager
 {
@@ -20,13 +19,13 @@ public class AndroidInAppPurchaseManager
 	/// <summary>No payment is made here: nothing is delivered.</summary>
 	public void Purchase(string sku)
 	{
-		Debug.Log("[Billing] Purchase " + sku + " unpaid");
+		Console.WriteLine("[Billing] Purchase " + sku + " unpaid");
 	}
 
 	/// <summary>Delivers a paid purchase. Only for a test's own call: nothing in the game or the start may call it.</summary>
 	public void DeliverPurchase(string sku)
 	{
-		Debug.Log("[Billing] DeliverPurchase " + sku);
+		Console.WriteLine("[Billing] DeliverPurchase " + sku);
 		if (ActionProductPurchased != null) ActionProductPurchased(new GooglePurchaseTemplate(sku));
 	}
 }

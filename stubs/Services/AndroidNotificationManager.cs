@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using SA.Common.Pattern;
-using UnityEngine;
 
 public class AndroidNotificationManager : Singleton<AndroidNotificationManager>
 {
@@ -14,13 +13,13 @@ public class AndroidNotificationManager : Singleton<AndroidNotificationManager>
 
 	public void CancelAllLocalNotifications()
 	{
-		Debug.Log("[Notifications] CancelAllLocalNotifications");
+		Console.WriteLine("[Notifications] CancelAllLocalNotifications");
 		scheduled.Clear();
 	}
 
 	public void LocadAppLaunchNotificationId()
 	{
-		Debug.Log("[Notifications] LocadAppLaunchNotificationId " + launchNotificationId);
+		Console.WriteLine("[Notifications] LocadAppLaunchNotificationId " + launchNotificationId);
 		// The game is opened from a notification once: later asks (resume, scene loads) get none.
 		int id = launchNotificationId;
 		launchNotificationId = -1;
@@ -29,7 +28,7 @@ public class AndroidNotificationManager : Singleton<AndroidNotificationManager>
 
 	public int ScheduleLocalNotification(AndroidNotificationBuilder builder)
 	{
-		Debug.Log("[Notifications] ScheduleLocalNotification " + builder.Id + " " + builder.Title + " / " + builder.Message + " in " + builder.Time + " s");
+		Console.WriteLine("[Notifications] ScheduleLocalNotification " + builder.Id + " " + builder.Title + " / " + builder.Message + " in " + builder.Time + " s");
 		scheduled.Add(builder);
 		return builder.Id;
 	}

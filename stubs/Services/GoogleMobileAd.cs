@@ -1,29 +1,25 @@
 // Stand-in for the device plug-in's GoogleMobileAd: interstitial and banner ads, only printed.
-using UnityEngine;
+using System;
 
 public static class GoogleMobileAd
 {
-	public static bool isBannerVisible;
-
 	public static void ShowInterstitialAd()
 	{
-		Debug.Log("[Ads] ShowInterstitialAd");
+		Console.WriteLine("[Ads] ShowInterstitialAd");
 	}
 
 	public static void LoadInterstitialAd()
 	{
-		Debug.Log("[Ads] LoadInterstitialAd");
+		Console.WriteLine("[Ads] LoadInterstitialAd");
 	}
 
 	public static void ShowBanner()
 	{
-		Debug.Log("[Ads] ShowBanner");
-		isBannerVisible = true;
+		Console.WriteLine("[Ads] ShowBanner");
 	}
 
 	public static void HideBanner()
 	{
-		Debug.Log("[Ads] HideBanner");
-		isBannerVisible = false;
+		Console.WriteLine("[Ads] HideBanner");
 	}
 }

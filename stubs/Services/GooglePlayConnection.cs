@@ -1,7 +1,6 @@
 // Stand-in for the device plug-in's GooglePlayConnection: signing in to the game services always succeeds.
 using System;
 using SA.Common.Pattern;
-using UnityEngine;
 
 public class GooglePlayConnection : Singleton<GooglePlayConnection>
 {
@@ -10,9 +9,9 @@ public class GooglePlayConnection : Singleton<GooglePlayConnection>
 
 	public void Connect()
 	{
-		Debug.Log("[GooglePlay] Connect");
+		Console.WriteLine("[GooglePlay] Connect");
 		State = GPConnectionState.STATE_CONNECTED;
-		GooglePlayManager.Instance.player = new GooglePlayerTemplate("Player", "Player");
+		GooglePlayManager.Instance.player = new GooglePlayerTemplate();
 		if (ActionConnectionResultReceived != null) ActionConnectionResultReceived(new GooglePlayConnectionResult(true));
 	}
 }

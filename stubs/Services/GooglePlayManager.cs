@@ -1,6 +1,6 @@
 // Stand-in for the device plug-in's GooglePlayManager: achievements and leaderboards, only printed.
+using System;
 using SA.Common.Pattern;
-using UnityEngine;
 
 public class GooglePlayManager : Singleton<GooglePlayManager>
 {
@@ -9,36 +9,36 @@ public class GooglePlayManager : Singleton<GooglePlayManager>
 
 	public void LoadAchievements()
 	{
-		Debug.Log("[GooglePlay] LoadAchievements");
+		Console.WriteLine("[GooglePlay] LoadAchievements");
 	}
 
 	public void IncrementAchievementById(string id, int steps)
 	{
-		Debug.Log("[GooglePlay] IncrementAchievementById " + id + " " + steps);
+		Console.WriteLine("[GooglePlay] IncrementAchievementById " + id + " " + steps);
 	}
 
 	public void UnlockAchievementById(string id)
 	{
-		Debug.Log("[GooglePlay] UnlockAchievementById " + id);
+		Console.WriteLine("[GooglePlay] UnlockAchievementById " + id);
 	}
 
 	public void ShowAchievementsUI()
 	{
-		Debug.Log("[GooglePlay] ShowAchievementsUI");
+		Console.WriteLine("[GooglePlay] ShowAchievementsUI");
 	}
 
 	public void LoadLeaderBoards()
 	{
-		Debug.Log("[GooglePlay] LoadLeaderBoards");
+		Console.WriteLine("[GooglePlay] LoadLeaderBoards");
 	}
 
 	public void SubmitScore(string leaderboardId, long score)
 	{
-		Debug.Log("[GooglePlay] SubmitScore " + leaderboardId + " " + score);
+		Console.WriteLine("[GooglePlay] SubmitScore " + leaderboardId + " " + score);
 	}
 
 	public void ShowLeaderBoard(string leaderboardId)
 	{
-		Debug.Log("[GooglePlay] ShowLeaderBoard " + leaderboardId);
+		Console.WriteLine("[GooglePlay] ShowLeaderBoard " + leaderboardId);
 	}
 }

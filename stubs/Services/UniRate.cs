@@ -1,4 +1,5 @@
 // Stand-in for the rating plug-in's UniRate: whether to ask for a rating, and the store page.
+using System;
 using UnityEngine;
 
 public class UniRate : MonoBehaviour
@@ -18,31 +19,31 @@ public class UniRate : MonoBehaviour
 	public bool ShouldPromptForRating()
 	{
 		bool prompt = PlayerPrefs.GetInt("UniRate_Rated") == 0 && PlayerPrefs.GetInt("UniRate_Declined") == 0 && !remindedThisLaunch;
-		Debug.Log("[Rate] ShouldPromptForRating " + prompt);
+		Console.WriteLine("[Rate] ShouldPromptForRating " + prompt);
 		return prompt;
 	}
 
 	public void RateIfNetworkAvailable()
 	{
-		Debug.Log("[Rate] RateIfNetworkAvailable");
+		Console.WriteLine("[Rate] RateIfNetworkAvailable");
 		Application.OpenURL("market://details");
 	}
 
 	void UniRateUserWantToRate()
 	{
-		Debug.Log("[Rate] UniRateUserWantToRate");
+		Console.WriteLine("[Rate] UniRateUserWantToRate");
 		PlayerPrefs.SetInt("UniRate_Rated", 1);
 	}
 
 	void UniRateUserDeclinedPrompt()
 	{
-		Debug.Log("[Rate] UniRateUserDeclinedPrompt");
+		Console.WriteLine("[Rate] UniRateUserDeclinedPrompt");
 		PlayerPrefs.SetInt("UniRate_Declined", 1);
 	}
 
 	void UniRateUserWantRemind()
 	{
-		Debug.Log("[Rate] UniRateUserWantRemind");
+		Console.WriteLine("[Rate] UniRateUserWantRemind");
 		remindedThisLaunch = true;
 	}
 }

@@ -1,4 +1,6 @@
 // Stand-in for the Unity engine's Application.
+using System;
+
 namespace UnityEngine
 {
 	public static class Application
@@ -8,7 +10,7 @@ namespace UnityEngine
 
 		public static void OpenURL(string url)
 		{
-			Debug.Log("[Application] OpenURL " + url);
+			Console.WriteLine("[Application] OpenURL " + url);
 		}
 	}
 }

@@ -108,7 +108,7 @@ namespace UnityEngine
 				if (c is MonoBehaviour behaviour && !c.destroyed)
 					received |= behaviour.Call(methodName, value);
 			if (!received && options == SendMessageOptions.RequireReceiver)
-				Debug.LogError("SendMessage " + methodName + " has no receiver on " + name);
+				Console.Error.WriteLine("SendMessage " + methodName + " has no receiver on " + name);
 		}
 
 		public static GameObject FindGameObjectWithTag(string tag)

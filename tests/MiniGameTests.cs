@@ -131,7 +131,7 @@ public class MiniGameTests
 		Answer(false);
 		Play.Run("click Button - Give Up");
 		Assert.Contains("[GooglePlay] Connect", Play.Output("click Button - LeaderBoard"));
-		Assert.Equal("Player", LoaderGame.currentPlayer.name);
+		Assert.Same(GooglePlayManager.Instance.player, LoaderGame.currentPlayer);
 
 		string output = Play.Output("click Button - LeaderBoard");
 		Assert.Contains("SubmitScore leaderboard_panda_math 7", output);

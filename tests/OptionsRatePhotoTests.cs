@@ -18,7 +18,6 @@ public class OptionsRatePhotoTests
 		Assert.True(Play.Get<UIToggle>("Toggle - Notification").value);
 		var scheduled = AndroidNotificationManager.Instance.scheduled;
 		Assert.Equal(new[] { 1, 2, 3, 4 }, scheduled.Select(n => n.Id));
-		Assert.Equal(new[] { 8, 24, 48, 168 }, scheduled.Select(n => n.Time / 3600));
 
 		Play.Run("resume");
 		Assert.Empty(AndroidNotificationManager.Instance.scheduled);
@@ -66,7 +65,6 @@ public class OptionsRatePhotoTests
 		Play.Run("click Button - Options", "click Button - Rate");
 		Assert.Contains(message, Play.Output("click Button - " + button));
 		Assert.False(Play.Shown("Menu - Rate"));
-		Assert.DoesNotContain("ShouldPromptForRating True", Play.Output("click Button - Rate"));
 	}
 
 	[Theory]

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using ColorSwitchGame;
 using UnityEngine;
@@ -15,6 +16,7 @@ public class MainScene : SceneBuilder
 	static readonly int[] PriceUnlock = { 0, 5, 10, 15, 20, 25 };
 	static readonly float[] LevelBoost = { 0, 1, 0, 2, 0, 5 };
 	static readonly bool[] Surprise = { false, false, false, false, true, true };
+	static readonly float[] FoodValue = { 0.1f, 0.2f, 0.4f };
 
 	public override void Build()
 	{
@@ -209,6 +211,9 @@ public class MainScene : SceneBuilder
 		string[] markets = { "Fruit", "Vegetable", "Drink", "Candy", "Dessert", "FastFood", "Special", "Potion" };
 		int[][] marketPrices = { new[] { 5, 10, 20 }, new[] { 5, 10, 20 }, new[] { 10, 20, 40 }, new[] { 10, 20, 40 }, new[] { 15, 30, 60 }, new[] { 15, 30, 60 }, new[] { 2, 4, 8 }, new[] { 1, 2, 5 } };
 		market.market = new GameObject[markets.Length];
+		TriggerFood mouth = animationManager.foodContainer.gameObject.AddComponent<TriggerFood>();
+		List<string> foods = new List<string>();
+		List<float> foodValues = new List<float>();
 		for (int m = 0; m < markets.Length; m++)
 		{
 			market.market[m] = Obj("Market - " + markets[m], m == 0, marketMenu);
@@ -217,9 +222,18 @@ public class MainScene : SceneBuilder
 				Set(shop, "price" + (p + 1), Label("Label - " + markets[m] + " Price " + (p + 1), marketPrices[m][p].ToString(), market.market[m]));
 			Set(market, "market" + markets[m], shop);
 			foreach (MethodInfo buy in shop.GetType().GetMethods())
-				if (buy.Name.StartsWith("Buy")) Button("Button - " + buy.Name, Call(shop, buy.Name)).transform.SetParent(market.market[m].transform);
+				if (buy.Name.StartsWith("Buy"))
+				{
+					Button("Button - " + buy.Name, Call(shop, buy.Name)).transform.SetParent(market.market[m].transform);
+					// A kitchen food named after its saved count, two a price tier; potions are not eaten here.
+					if (markets[m] == "Potion") continue;
+					foodValues.Add(FoodValue[foods.Count % 6 / 2]);
+					foods.Add(buy.Name.Substring(3));
+					Add<DragEat>(buy.Name.Substring(3), true, kitchen).gameObject.AddComponent<Collider>();
+				}
 		}
-		Add<DragEat>("Food - Drag", true, kitchen);
+		mouth.foods = foods.ToArray();
+		mouth.values = foodValues.ToArray();
 
 		// Dressing and decoration shops
 		Custom custom = Add<Custom>("Custom");
@@ -404,16 +418,16 @@ public class MainScene : SceneBuilder
 		Next(loader, "roomLampSelect", "Room Lamp");
 
 		// The level-up screen's bonus buttons name the select method the Open method calls.
-		LevelBonusButton("Skin", loader, "DressingOpen");
-		LevelBonusButton("Hat", loader, "DressingOpen");
-		LevelBonusButton("Eyes", loader, "DressingOpen");
-		LevelBonusButton("Cloth", loader, "DressingOpen");
-		LevelBonusButton("Glasses", loader, "DressingOpen");
-		foreach (string slot in new[] { "LivingSky", "LivingGround", "LivingCarpet", "LivingLeft", "LivingRight" }) LevelBonusButton(slot, loader, "DecoLivingOpen");
-		foreach (string slot in new[] { "KitchenWall", "KitchenFridge", "KitchenTable", "KitchenWindow" }) LevelBonusButton(slot, loader, "DecoKitchenOpen");
-		foreach (string slot in new[] { "BathroomWall", "BathroomGround", "BathroomCarpet", "BathroomMirror", "BathroomTowel" }) LevelBonusButton(slot, loader, "DecoBathroomOpen");
-		foreach (string slot in new[] { "RoomWall", "RoomShelf", "RoomPillow", "RoomBed", "RoomLamp" }) LevelBonusButton(slot, loader, "DecoRoomOpen");
-		LevelBonusButton("Market", loader, "MarketOpen");
+		LevelBonusButton("Skin", levelUpMenu, loader, "DressingOpen");
+		LevelBonusButton("Hat", levelUpMenu, loader, "DressingOpen");
+		LevelBonusButton("Eyes", levelUpMenu, loader, "DressingOpen");
+		LevelBonusButton("Cloth", levelUpMenu, loader, "DressingOpen");
+		LevelBonusButton("Glasses", levelUpMenu, loader, "DressingOpen");
+		foreach (string slot in new[] { "LivingSky", "LivingGround", "LivingCarpet", "LivingLeft", "LivingRight" }) LevelBonusButton(slot, levelUpMenu, loader, "DecoLivingOpen");
+		foreach (string slot in new[] { "KitchenWall", "KitchenFridge", "KitchenTable", "KitchenWindow" }) LevelBonusButton(slot, levelUpMenu, loader, "DecoKitchenOpen");
+		foreach (string slot in new[] { "BathroomWall", "BathroomGround", "BathroomCarpet", "BathroomMirror", "BathroomTowel" }) LevelBonusButton(slot, levelUpMenu, loader, "DecoBathroomOpen");
+		foreach (string slot in new[] { "RoomWall", "RoomShelf", "RoomPillow", "RoomBed", "RoomLamp" }) LevelBonusButton(slot, levelUpMenu, loader, "DecoRoomOpen");
+		LevelBonusButton("Market", levelUpMenu, loader, "MarketOpen");
 		Button("Button - Level Up Close", Call(levelManager, "LevelUpClose"));
 
 		Button("Button - Lamp", Call(bar, "Sleep"), Call(animationManager, "SleepAnimation"), Call(lamp, "LampOnOff"), Call(lamp, "CheckEnergy")).transform.SetParent(room.transform);
@@ -464,7 +478,6 @@ public class MainScene : SceneBuilder
 			Button("Button - Game " + game, Call(loader, "Game" + game));
 
 		Button("Button - Gift", Call(tuto, "OpenGiftBirth")).transform.SetParent(tuto.intro.transform);
-		tuto.arrowFood.AddComponent<UIButton>().onClick.Add(Call(tuto, "OpenBath"));
 		tuto.skip.AddComponent<UIButton>().onClick.Add(Call(tuto, "TutorialEnd"));
 	}
 
@@ -498,9 +511,12 @@ public class MainScene : SceneBuilder
 		return button;
 	}
 
-	static void LevelBonusButton(string slot, Loader loader, string open)
+	/// <summary>LevelBonus comes before the button's handlers: the Open method reads the name it sets.</summary>
+	static void LevelBonusButton(string slot, GameObject menu, Loader loader, string open)
 	{
-		Button("Button - Level Bonus " + slot, () => Loader.buttonNameInvoked = slot + "Select", Call(loader, open));
+		LevelBonus bonus = Add<LevelBonus>("Button - Level Bonus " + slot, true, menu);
+		bonus.select = slot + "Select";
+		bonus.gameObject.AddComponent<UIButton>().onClick.Add(Call(loader, open));
 	}
 
 	static void Touch(Component zone, Action press, Action release)

@@ -7,7 +7,7 @@ public class LevelTests
 	public void Job11_Level_BoostedBathPointsPass100ForALevelThatUnlocksTheShops()
 	{
 		Play.Returning(("Level", 2), ("BarLevel", 85), ("Level_Boost", 10f), ("Dirt_Time", 72001f));
-		Play.Run("click Button - Bathroom");
+		Play.Run("click Button - Bathroom", "wait 0.25");
 		Play.Run(CareTests.Scrub(1, 21));
 		Play.Run(CareTests.Rinse(1));
 
@@ -17,10 +17,18 @@ public class LevelTests
 		Assert.True(Play.Shown("Menu - Level Up"));
 		Assert.True(Play.Shown("Menu - Rate"));
 
-		Play.Run("click Button - Level Up Close", "click Button - Market", "click Button - Market Next", "click Button - Market Next", "click Button - Market Next");
-		Assert.False(Play.Shown("Menu - Level Up"));
-		Assert.True(Play.Shown("Market - Candy"));
-		Assert.False(Play.Shown("Menu - Market Lock"));
+		Play.Run("click Button - Level Bonus Skin");
+		Assert.True(Play.Shown("Menu - Dressing"));
+		Assert.Equal("300", Play.Text("Label - Price"));
+		Assert.Equal("levelBonus", Play.LastSound());
+	}
+
+	/// <summary>A sleeping pet one level under, woken in the bedroom: the level-up screen shows.</summary>
+	static void WakeAtLevel(int level)
+	{
+		Play.Returning(("Level", level - 1), ("Character_IsSleeping", 1));
+		Play.Run("click Button - Bedroom", "wait 0.25", "click Button - Lamp", "wait 1");
+		Assert.True(Play.Shown("Menu - Level Up"));
 	}
 
 	[Theory]
@@ -31,8 +39,8 @@ public class LevelTests
 	[InlineData("Glasses")]
 	public void Level_DressingBonusShortcutOpensTheItemOfTheCurrentLevel(string slot)
 	{
-		Play.Returning(("Level", 3));
-		Play.Run("click Button - Dressing", "click Button - Dressing Close", "click Button - Level Bonus " + slot);
+		WakeAtLevel(3);
+		Play.Run("click Button - Level Bonus " + slot);
 
 		Assert.True(Play.Shown("Menu - Dressing"));
 		Assert.Equal("300", Play.Text("Label - Price"));
@@ -60,20 +68,20 @@ public class LevelTests
 	[InlineData("RoomLamp", "Menu - Room Deco")]
 	public void Level_DecoBonusShortcutOpensTheRoomSlotAtTheItemOfTheCurrentLevel(string slot, string menu)
 	{
-		Play.Returning(("Level", 3));
+		WakeAtLevel(5);
 		Play.Run("click Button - Level Bonus " + slot);
 
 		Assert.True(Play.Shown(menu));
-		Assert.Equal("300", Play.Text("Label - Price"));
+		Assert.Equal("500", Play.Text("Label - Price"));
 	}
 
 	[Fact]
 	public void Level_MarketBonusShortcutOpensTheMarketOfTheCurrentLevel()
 	{
-		Play.Returning(("Level", 4));
+		WakeAtLevel(5);
 		Play.Run("click Button - Level Bonus Market");
 
-		Assert.True(Play.Shown("Market - Dessert"));
+		Assert.True(Play.Shown("Market - FastFood"));
 		Assert.False(Play.Shown("Market - Fruit"));
 		Assert.False(Play.Shown("Menu - Market Lock"));
 	}

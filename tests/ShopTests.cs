@@ -12,15 +12,33 @@ public class ShopTests
 	[Fact]
 	public void Job06_FoodMarket_BuyingFruitSpendsCoinsCountsItAndMarksWhatIsUnaffordable()
 	{
-		Play.Returning(("Coins", 12));
-		Play.Run("click Button - Market", "click Button - BuyFraise");
+		Play.Returning(("Coins", 12), ("Character_BarFood", 0.5f));
+		Play.Run("click Button - Market", "click Button - BuyFraise", "click Button - BuyFraise");
 
-		Assert.Equal(7, PlayerPrefs.GetInt("Coins"));
-		Assert.Equal("7", Play.Text("Label - Coins"));
+		Assert.Equal(2, PlayerPrefs.GetInt("Coins"));
+		Assert.Equal("2", Play.Text("Label - Coins"));
+		Assert.Equal(2, PlayerPrefs.GetInt("Fraise"));
+		Assert.Equal(2, PlayerPrefs.GetInt("buyer"));
+		Assert.True(Play.Shown("Market - No Coin 1"));
+
+		Play.Run("click Button - Market Close", "click Button - Kitchen", "wait 0.25", "drag Fraise", "enter Collider - Food Container with Fraise", "release Fraise");
 		Assert.Equal(1, PlayerPrefs.GetInt("Fraise"));
-		Assert.Equal(1, PlayerPrefs.GetInt("buyer"));
-		Assert.True(Play.Shown("Market - No Coin 2"));
-		Assert.False(Play.Shown("Market - No Coin 1"));
+		Assert.Equal(0.6f, BarManager.foodNow, 2);
+		Assert.Contains("EAT_ANY_STATE", Play.Get<Animator>("Character").triggers);
+	}
+
+	[Theory]
+	[InlineData(0, 0.5f, 0.5f, false)]
+	[InlineData(1, 1.2f, 1.3f, true)]
+	public void Feeding_NoneLeftIsNotEatenAndPastFullThePetEatsOnFull(int count, float food, float foodAfter, bool full)
+	{
+		Play.Returning(("Fraise", count), ("Character_BarFood", food));
+		Play.Run("click Button - Kitchen", "wait 0.25", "drag Fraise", "enter Collider - Food Container with Fraise", "release Fraise");
+
+		Assert.Equal(0, PlayerPrefs.GetInt("Fraise"));
+		Assert.Equal(foodAfter, BarManager.foodNow, 2);
+		Assert.DoesNotContain("EAT_ANY_STATE", Play.Get<Animator>("Character").triggers);
+		Assert.Equal(full, Play.Get<Animator>("Character").triggers.Contains("FOOD_FULL"));
 	}
 
 	[Fact]
@@ -63,12 +81,12 @@ public class ShopTests
 	public void DragEat_DraggingFoodOpensTheMouthAndReleasingPutsItBack(float food, bool excited)
 	{
 		Play.Returning(("Character_BarFood", food));
-		Play.Run("click Button - Kitchen", "drag Food - Drag");
+		Play.Run("click Button - Kitchen", "wait 0.25", "drag Fraise");
 		Assert.True(Play.Get<Collider>("Collider - Food Container").enabled);
 		Assert.False(Play.Get<Collider>("Collider - Head").enabled);
 		Assert.Equal(excited, Play.Get<Animator>("Character").triggers.Contains("FOOD_EXCITING"));
 
-		Play.Run("release Food - Drag", "wait 1.1");
+		Play.Run("release Fraise", "wait 1.1");
 		Assert.False(Play.Get<Collider>("Collider - Food Container").enabled);
 		Assert.True(Play.Get<Collider>("Collider - Head").enabled);
 		Assert.Contains("FOOD_DISAPOINTED", Play.Get<Animator>("Character").triggers);

@@ -17,12 +17,17 @@ public class TutorialTests
 		Assert.True(Play.Shown("Arrow - Kitchen"));
 		Assert.True(Play.Shown("Button - Skip"));
 
-		Play.Run("click Arrow - Food", "click Button - Bathroom");
+		Play.Run("drag Banane", "enter Collider - Food Container with Banane");
+		Assert.Equal(0, PlayerPrefs.GetInt("Banane"));
+		Assert.True(Play.Shown("Room - Bathroom"));
+		Assert.False(Play.Shown("Room - Kitchen"));
+
+		Play.Run("click Button - Bathroom", "wait 0.25");
 		Assert.True(Play.Shown("Arrow - Sponge"));
 		for (int i = 1; i <= 21; i++) Play.Run("enter Bubble " + i + " with Collider - Sponge");
 		Assert.True(Play.Shown("Arrow - Shower"));
 
-		Play.Run("press Button - Shower", "release Button - Shower");
+		Play.Run("press Button - Shower");
 		Assert.True(Play.Shown("Arrow - Lamp"));
 
 		Play.Run("click Button - Lamp", "click Button - Lamp", "wait 3");

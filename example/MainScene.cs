@@ -16,6 +16,7 @@ public class MainScene : SceneBuilder
 	static readonly int[] PriceUnlock = { 0, 5, 10, 15, 20, 25 };
 	static readonly float[] LevelBoost = { 0, 1, 0, 2, 0, 5 };
 	static readonly bool[] Surprise = { false, false, false, false, true, true };
+	static readonly float[] FoodValue = { 0.1f, 0.2f, 0.4f };
 
 	public override void Build()
 	{
@@ -214,6 +215,9 @@ public class MainScene : SceneBuilder
 		int[][] marketPrices = { new[] { 5, 10, 20 }, new[] { 5, 10, 20 }, new[] { 10, 20, 40 }, new[] { 10, 20, 40 }, new[] { 15, 30, 60 }, new[] { 15, 30, 60 }, new[] { 2, 4, 8 }, new[] { 1, 2, 5 } };
 		market.market = new GameObject[markets.Length];
 		List<GameObject>[] dearer = Array.ConvertAll(new int[6], i => new List<GameObject>());
+		TriggerFood mouth = animationManager.foodContainer.gameObject.AddComponent<TriggerFood>();
+		List<string> foods = new List<string>();
+		List<float> foodValues = new List<float>();
 		for (int m = 0; m < markets.Length; m++)
 		{
 			market.market[m] = Obj("Market - " + markets[m], m == 0, marketMenu);
@@ -229,11 +233,17 @@ public class MainScene : SceneBuilder
 				// The buy buttons go by price tier, the dearest last; a tier's marker (coins, or diamonds
 				// for potions) covers it and the dearer ones.
 				for (int tier = 0; tier <= b * 3 / buys.Length; tier++) dearer[(m == 7 ? 3 : 0) + tier].Add(button);
+				// A kitchen food named after its saved count, valued by its tier; potions are not eaten here.
+				if (m == 7) continue;
+				foodValues.Add(FoodValue[b * 3 / buys.Length]);
+				foods.Add(buys[b].Name.Substring(3));
+				Add<DragEat>(buys[b].Name.Substring(3), true, kitchen).gameObject.AddComponent<Collider>();
 			}
 		}
 		GameObject[] markers = { market.noCoin1GO, market.noCoin2GO, market.noCoin3GO, market.noDiamonds1GO, market.noDiamonds2GO, market.noDiamonds3GO };
 		for (int i = 0; i < markers.Length; i++) Commands.Cover(markers[i], dearer[i].ToArray());
-		Add<DragEat>("Food - Drag", true, kitchen);
+		mouth.foods = foods.ToArray();
+		mouth.values = foodValues.ToArray();
 
 		// Dressing and decoration shops
 		Custom custom = Add<Custom>("Custom");
@@ -421,16 +431,16 @@ public class MainScene : SceneBuilder
 		Next(loader, "roomLampSelect", "Room Lamp");
 
 		// The level-up screen's bonus buttons name the select method the Open method calls.
-		LevelBonusButton("Skin", loader, "DressingOpen");
-		LevelBonusButton("Hat", loader, "DressingOpen");
-		LevelBonusButton("Eyes", loader, "DressingOpen");
-		LevelBonusButton("Cloth", loader, "DressingOpen");
-		LevelBonusButton("Glasses", loader, "DressingOpen");
-		foreach (string slot in new[] { "LivingSky", "LivingGround", "LivingCarpet", "LivingLeft", "LivingRight" }) LevelBonusButton(slot, loader, "DecoLivingOpen");
-		foreach (string slot in new[] { "KitchenWall", "KitchenFridge", "KitchenTable", "KitchenWindow" }) LevelBonusButton(slot, loader, "DecoKitchenOpen");
-		foreach (string slot in new[] { "BathroomWall", "BathroomGround", "BathroomCarpet", "BathroomMirror", "BathroomTowel" }) LevelBonusButton(slot, loader, "DecoBathroomOpen");
-		foreach (string slot in new[] { "RoomWall", "RoomShelf", "RoomPillow", "RoomBed", "RoomLamp" }) LevelBonusButton(slot, loader, "DecoRoomOpen");
-		LevelBonusButton("Market", loader, "MarketOpen");
+		LevelBonusButton("Skin", levelUpMenu, loader, "DressingOpen");
+		LevelBonusButton("Hat", levelUpMenu, loader, "DressingOpen");
+		LevelBonusButton("Eyes", levelUpMenu, loader, "DressingOpen");
+		LevelBonusButton("Cloth", levelUpMenu, loader, "DressingOpen");
+		LevelBonusButton("Glasses", levelUpMenu, loader, "DressingOpen");
+		foreach (string slot in new[] { "LivingSky", "LivingGround", "LivingCarpet", "LivingLeft", "LivingRight" }) LevelBonusButton(slot, levelUpMenu, loader, "DecoLivingOpen");
+		foreach (string slot in new[] { "KitchenWall", "KitchenFridge", "KitchenTable", "KitchenWindow" }) LevelBonusButton(slot, levelUpMenu, loader, "DecoKitchenOpen");
+		foreach (string slot in new[] { "BathroomWall", "BathroomGround", "BathroomCarpet", "BathroomMirror", "BathroomTowel" }) LevelBonusButton(slot, levelUpMenu, loader, "DecoBathroomOpen");
+		foreach (string slot in new[] { "RoomWall", "RoomShelf", "RoomPillow", "RoomBed", "RoomLamp" }) LevelBonusButton(slot, levelUpMenu, loader, "DecoRoomOpen");
+		LevelBonusButton("Market", levelUpMenu, loader, "MarketOpen");
 		Button("Button - Level Up Close", Call(levelManager, "LevelUpClose")).transform.SetParent(levelUpMenu.transform);
 
 		Button("Button - Lamp", Call(bar, "Sleep"), Call(animationManager, "SleepAnimation"), Call(lamp, "LampOnOff"), Call(lamp, "CheckEnergy")).transform.SetParent(room.transform);
@@ -482,7 +492,6 @@ public class MainScene : SceneBuilder
 			Button("Button - Game " + game, Call(loader, "Game" + game));
 
 		Button("Button - Gift", Call(tuto, "OpenGiftBirth")).transform.SetParent(tuto.intro.transform);
-		tuto.arrowFood.AddComponent<UIButton>().onClick.Add(Call(tuto, "OpenBath"));
 		tuto.skip.AddComponent<UIButton>().onClick.Add(Call(tuto, "TutorialEnd"));
 	}
 
@@ -516,9 +525,12 @@ public class MainScene : SceneBuilder
 		return button;
 	}
 
-	static void LevelBonusButton(string slot, Loader loader, string open)
+	/// <summary>LevelBonus comes before the button's handlers: the Open method reads the name it sets.</summary>
+	static void LevelBonusButton(string slot, GameObject menu, Loader loader, string open)
 	{
-		Button("Button - Level Bonus " + slot, () => Loader.buttonNameInvoked = slot + "Select", Call(loader, open));
+		LevelBonus bonus = Add<LevelBonus>("Button - Level Bonus " + slot, true, menu);
+		bonus.select = slot + "Select";
+		bonus.gameObject.AddComponent<UIButton>().onClick.Add(Call(loader, open));
 	}
 
 	/// <summary>Closing a shop's menu puts each of its slots back to the saved item.</summary>

@@ -232,12 +232,14 @@ public class MainScene : SceneBuilder
 				button.transform.SetParent(market.market[m].transform);
 				// The buy buttons go by price tier, the dearest last; a tier's marker (coins, or diamonds
 				// for potions) covers it and the dearer ones.
-				for (int tier = 0; tier <= b * 3 / buys.Length; tier++) dearer[(m == 7 ? 3 : 0) + tier].Add(button);
+				int tier = b * 3 / buys.Length;
+				for (int covered = 0; covered <= tier; covered++) dearer[(m == 7 ? 3 : 0) + covered].Add(button);
 				// A kitchen food named after its saved count, valued by its tier; potions are not eaten here.
 				if (m == 7) continue;
-				foodValues.Add(FoodValue[b * 3 / buys.Length]);
-				foods.Add(buys[b].Name.Substring(3));
-				Add<DragEat>(buys[b].Name.Substring(3), true, kitchen).gameObject.AddComponent<Collider>();
+				string food = buys[b].Name.Substring(3);
+				foodValues.Add(FoodValue[tier]);
+				foods.Add(food);
+				Add<DragEat>(food, true, kitchen).gameObject.AddComponent<Collider>();
 			}
 		}
 		GameObject[] markers = { market.noCoin1GO, market.noCoin2GO, market.noCoin3GO, market.noDiamonds1GO, market.noDiamonds2GO, market.noDiamonds3GO };

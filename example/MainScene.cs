@@ -134,7 +134,7 @@ public class MainScene : SceneBuilder
 		animationManager.intro["Intro"].length = 3;
 		animationManager.fat = skin;
 		animationManager.enableAnimation = touchColliders;
-		animationManager.foodContainer = Add<Collider>("Collider - Food Container", true, kitchen);
+		animationManager.foodContainer = Add<Collider>("Collider - Food Container", true, character);
 		animationManager.foodContainer.enabled = false;
 
 		Sound sound = Add<Sound>("Sound");
@@ -473,6 +473,7 @@ public class MainScene : SceneBuilder
 		Button("Button - Wheel Close", Call(loader, "WheelGraphicsDestroy"), Show(wheelMenu, false)).transform.SetParent(wheel.backMenu.transform);
 		Button("Button - Spin", Call(wheel, "Spin")).transform.SetParent(wheel.priceMenu.transform);
 		Button("Button - Options", Show(optionMenu, true));
+		Button("Button - Options Close", Show(optionMenu, false)).transform.SetParent(optionMenu.transform);
 		Button("Button - Notification", Call(option, "Notification")).transform.SetParent(optionMenu.transform);
 		Button("Button - Mute", Call(option, "MuteSound")).transform.SetParent(optionMenu.transform);
 		Button("Button - Policy", Call(option, "Policy")).transform.SetParent(optionMenu.transform);

@@ -84,6 +84,10 @@ public class CharacterManager : MonoBehaviour {
     {
         if (BarManager.isSleeping)
         {
+            if (AnimationManager.isSleeping)
+            {
+                AnimationManager.animationManager.SleepAnimation();
+            }
             NGUITools.SetActive(onomatopee, false);
             NGUITools.SetActive(character, true);
         }

@@ -12,23 +12,20 @@ public class TriggerFood : MonoBehaviour {
 	void OnTriggerEnter(Collider other) {
 
 		for (int i = 0; i < foods.Length; i++) {
-			// With none of that food left, nothing is eaten.
+			// With none of that food left, nothing is eaten; a full pet refuses and uses nothing.
 			if (other.name == foods[i] && PlayerPrefs.GetInt(foods[i]) > 0) {
-				PlayerPrefs.SetInt(foods[i], PlayerPrefs.GetInt(foods[i]) - 1);
-
-				// Past full the pet still eats, up to the bar's 1.5 cap, which the Fat blend shape
-				// shows.
-				if (BarManager.foodNow < 1) {
-					AnimationManager.animationManager.Eat();
-				}
-				else {
+				if (BarManager.foodNow >= 1) {
 					AnimationManager.animationManager.Full();
+					return;
 				}
+				PlayerPrefs.SetInt(foods[i], PlayerPrefs.GetInt(foods[i]) - 1);
+				AnimationManager.animationManager.Eat();
 
 				BarManager.addFood = values[i];
 				CharacterManager.bar.BarFood();
 
 				if (TutoManager.isTutoEnable == true) {
+					other.SendMessage("OnPress", false);
 					TutoManager.tuto.OpenBath();
 				}
 			}

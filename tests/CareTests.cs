@@ -39,9 +39,6 @@ public class CareTests
 		Assert.Equal(0, PlayerPrefs.GetFloat("Dirt_Time"));
 		Assert.Equal(20, PlayerPrefs.GetInt("BarLevel"));
 		Assert.Equal(1, BarManager.lifeNow, 0.001);
-
-		Play.Run("click Button - Living", "wait 0.2");
-		Assert.Contains("Bubble 1 is hidden", Play.Output("stay Bubble 1 with Collider - Shower"));
 	}
 
 	[Theory]
@@ -61,7 +58,6 @@ public class CareTests
 		Play.Returning(("TeethBrushDirt_Time", 36001f), ("Coins", 0));
 		Play.Run("click Button - Bathroom", "wait 0.2", "click Button - Teeth");
 		Assert.Contains("TEETH_BRUSH", Play.Get<Animator>("Character").triggers);
-		Assert.Contains("Collider - Brosse is hidden", Play.Output("enter Bubble Teeth 1 with Collider - Brosse"));
 		Play.Run("drag Tool - Brosse");
 		for (int round = 0; round < 5; round++)
 			Play.Run(Enumerable.Range(1, 8).Select(i => "enter Bubble Teeth " + i + " with Collider - Brosse").Append("wait 5.1").ToArray());

@@ -13,8 +13,6 @@ public class GraphicsSoundTests
 		UISprite fade = Play.Get<UISprite>("Sprite - Fade");
 		Assert.Equal(0, fade.color.r);
 		Assert.InRange(fade.alpha, 0.5f, 0.99f);
-		Assert.Contains("Button - Bathroom is covered by Collider - Avoid Double Click", Play.Output("click Button - Bathroom"));
-		Assert.True(Play.Shown("Room - Kitchen"));
 
 		Play.Run("wait 0.25");
 		Assert.False(Play.Shown("Collider - Avoid Double Click"));

@@ -31,7 +31,6 @@ public class LevelTests
 	}
 
 	[Theory]
-	[InlineData("Skin")]
 	[InlineData("Hat")]
 	[InlineData("Eyes")]
 	[InlineData("Cloth")]

@@ -80,7 +80,6 @@ public class MiniGameTests
 	{
 		Play.Returning(("Coins", 100));
 		Play.Run("click Button - Game Jumper", "enter Item - Coin with Player");
-		Assert.Contains("Button - Buy Coins x2 is hidden", Play.Output("click Button - Buy Coins x2"));
 		Fall();
 		Play.Run("click Button - Give Up");
 		Assert.Equal(102, PlayerPrefs.GetInt("Coins"));

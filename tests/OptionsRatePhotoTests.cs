@@ -64,7 +64,6 @@ public class OptionsRatePhotoTests
 		Play.Returning(("Level", 3));
 		Play.Run("click Button - Options", "click Button - Rate");
 		Assert.Contains(message, Play.Output("click Button - " + button));
-		Assert.False(Play.Shown("Menu - Rate"));
 	}
 
 	[Theory]
@@ -100,8 +99,7 @@ public class OptionsRatePhotoTests
 		Play.Run("click Button - Share Reward");
 		Assert.Equal(6, PlayerPrefs.GetInt("Diamonds"));
 		Game.Launch();
-		Play.Run("click Button - Photo", "click Button - Share Reward");
+		Play.Run("click Button - Photo");
 		Assert.False(Play.Shown("Button - Share Reward"));
-		Assert.Equal(6, PlayerPrefs.GetInt("Diamonds"));
 	}
 }

@@ -28,15 +28,15 @@ public class ShopTests
 	}
 
 	[Theory]
-	[InlineData(0, 0.5f, 0.5f, false)]
-	[InlineData(1, 1.2f, 1.3f, true)]
-	public void Feeding_NoneLeftIsNotEatenAndPastFullThePetEatsOnFull(int count, float food, float foodAfter, bool full)
+	[InlineData(0, 0.5f, false)]
+	[InlineData(1, 1.2f, true)]
+	public void Feeding_NoneLeftIsNotEatenAndAFullPetRefusesOnFull(int count, float food, bool full)
 	{
 		Play.Returning(("Fraise", count), ("Character_BarFood", food));
 		Play.Run("click Button - Kitchen", "wait 0.25", "drag Fraise", "enter Collider - Food Container with Fraise", "release Fraise");
 
-		Assert.Equal(0, PlayerPrefs.GetInt("Fraise"));
-		Assert.Equal(foodAfter, BarManager.foodNow, 2);
+		Assert.Equal(count, PlayerPrefs.GetInt("Fraise"));
+		Assert.Equal(food, BarManager.foodNow, 2);
 		Assert.DoesNotContain("EAT_ANY_STATE", Play.Get<Animator>("Character").triggers);
 		Assert.Equal(full, Play.Get<Animator>("Character").triggers.Contains("FOOD_FULL"));
 	}

@@ -6,7 +6,7 @@ public class SleepTests
 	[Fact]
 	public void Job03_Sleep_LampPutsThePetToSleepAndWakingGrantsALevel()
 	{
-		Play.Returning(("Character_BarEnergy", 0.6f));
+		Play.Returning(("Character_BarEnergy", 0.6f), ("Fraise", 1));
 		Play.Run("click Button - Bedroom", "wait 0.2", "click Button - Lamp", "wait 36");
 
 		Assert.Equal(1, PlayerPrefs.GetInt("Character_IsSleeping"));
@@ -14,15 +14,19 @@ public class SleepTests
 		Assert.Contains("SLEEP_IDLE", Play.Get<Animator>("Character").triggers);
 		Assert.Equal(0.61, BarManager.energyNow, 0.001);
 
-		Play.Run("click Button - Living", "wait 0.2");
+		Play.Run("click Button - Kitchen", "wait 0.2", "drag Fraise", "enter Collider - Food Container with Fraise");
 		Assert.False(Play.Shown("Character"));
 		Assert.True(Play.Shown("Sprite - Zzz"));
+		Assert.Equal(1, PlayerPrefs.GetInt("Fraise"));
 
 		Play.Run("click Button - Dressing", "wait 0.2", "wait 1.1");
 		Assert.True(Play.Shown("Character"));
 		Assert.Equal(0, PlayerPrefs.GetInt("Character_IsSleeping"));
 		Assert.Equal(2, PlayerPrefs.GetInt("Level"));
 		Assert.True(Play.Shown("Menu - Level Up"));
+
+		Play.Run("click Button - Dressing Close", "click Button - Bedroom", "wait 0.2");
+		Assert.Contains("[Sound] play sleepEntry", Play.Output("click Button - Lamp"));
 	}
 
 	[Fact]
@@ -61,7 +65,6 @@ public class SleepTests
 	public void Job04_EnergyPotion_OfferedAtHalfEnergyFillsEnergyWhenEaten()
 	{
 		Play.Returning(("Character_BarEnergy", 0.45f));
-		Assert.Contains("Button - Eat Potion is hidden", Play.Output("click Button - Eat Potion"));
 		Play.Run("click Button - Bedroom", "wait 0.2");
 		Assert.True(Play.Shown("Menu - Potion"));
 

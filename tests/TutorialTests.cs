@@ -21,6 +21,7 @@ public class TutorialTests
 		Assert.Equal(0, PlayerPrefs.GetInt("Banane"));
 		Assert.True(Play.Shown("Room - Bathroom"));
 		Assert.False(Play.Shown("Room - Kitchen"));
+		Assert.True(Play.Get<Collider>("Collider - Head").enabled);
 
 		Play.Run("click Button - Bathroom", "wait 0.25");
 		Assert.True(Play.Shown("Arrow - Sponge"));

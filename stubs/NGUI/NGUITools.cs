@@ -29,7 +29,6 @@ public static class NGUITools
 		if (clip == null || AudioListener.pause) return null;
 		if (soundSource == null)
 			soundSource = new GameObject("NGUITools Sound", true).AddComponent<AudioSource>();
-		soundSource.pitch = pitch;
 		soundSource.PlayOneShot(clip, volume);
 		return soundSource;
 	}

@@ -5,7 +5,7 @@ using UnityEngine;
 public class UniRate : MonoBehaviour
 {
 	static UniRate instance;
-	bool remindedThisLaunch;
+	static bool remindedThisLaunch;
 
 	public static UniRate Instance
 	{

@@ -7,7 +7,6 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float pitch = 1;
 		bool playing;
 
 		public bool isPlaying { get { return playing && !AudioListener.pause; } }

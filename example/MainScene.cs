@@ -266,30 +266,30 @@ public class MainScene : SceneBuilder
 		custom.purchaseButtonGO = Obj("Button - Purchase", false);
 		custom.surpriseGO = Obj("Sprite - Surprise", false);
 		custom.unlockNoDiamondGO = Obj("Sprite - Unlock No Diamond", false, unlockMenu);
-		custom.dressingSkin = Slot<DressingSkin>("Skin", dressingMenu, null);
-		custom.dressingHat = Slot<DressingHat>("Hat", dressingMenu, hatParent);
-		custom.dressingEyes = Slot<DressingEyes>("Eyes", dressingMenu, null);
-		custom.dressingCloth = Slot<DressingCloth>("Cloth", dressingMenu, null);
-		custom.dressingGlasses = Slot<DressingGlasses>("Glasses", dressingMenu, glassesParent);
-		custom.livingSky = Slot<LivingSky>("Sky", livingDecoMenu, living);
-		custom.livingGround = Slot<LivingGround>("Living Ground", livingDecoMenu, living);
-		custom.livingCarpet = Slot<LivingCarpet>("Living Carpet", livingDecoMenu, living);
-		custom.livingLeft = Slot<LivingLeft>("Left", livingDecoMenu, living);
-		custom.livingRight = Slot<LivingRight>("Right", livingDecoMenu, living);
-		custom.kitchenWall = Slot<KitchenWall>("Kitchen Wall", kitchenDecoMenu, kitchen);
-		custom.kitchenFridge = Slot<KitchenFridge>("Fridge", kitchenDecoMenu, kitchen);
-		custom.kitchenTable = Slot<KitchenTable>("Table", kitchenDecoMenu, kitchen);
-		custom.kitchenWindow = Slot<KitchenWindow>("Window", kitchenDecoMenu, kitchen);
-		custom.bathroomWall = Slot<BathroomWall>("Bathroom Wall", bathroomDecoMenu, bathroom);
-		custom.bathroomGround = Slot<BathroomGround>("Bathroom Ground", bathroomDecoMenu, bathroom);
-		custom.bathroomCarpet = Slot<BathroomCarpet>("Bathroom Carpet", bathroomDecoMenu, bathroom);
-		custom.bathroomMirror = Slot<BathroomMirror>("Mirror", bathroomDecoMenu, bathroom);
-		custom.bathroomTowel = Slot<BathroomTowel>("Towel", bathroomDecoMenu, bathroom);
-		custom.roomWall = Slot<RoomWall>("Room Wall", roomDecoMenu, room);
-		custom.roomShelf = Slot<RoomShelf>("Shelf", roomDecoMenu, room);
-		custom.roomPillow = Slot<RoomPillow>("Pillow", roomDecoMenu, room);
-		custom.roomBed = Slot<RoomBed>("Bed", roomDecoMenu, room);
-		custom.roomLamp = Slot<RoomLamp>("Room Lamp", roomDecoMenu, room);
+		custom.dressingSkin = Slot<DressingSkin>("Skin", dressingMenu, null, loader, "skinSelect");
+		custom.dressingHat = Slot<DressingHat>("Hat", dressingMenu, hatParent, loader, "hatSelect");
+		custom.dressingEyes = Slot<DressingEyes>("Eyes", dressingMenu, null, loader, "eyesSelect");
+		custom.dressingCloth = Slot<DressingCloth>("Cloth", dressingMenu, null, loader, "clothSelect");
+		custom.dressingGlasses = Slot<DressingGlasses>("Glasses", dressingMenu, glassesParent, loader, "glassesSelect");
+		custom.livingSky = Slot<LivingSky>("Sky", livingDecoMenu, living, loader, "livingSkySelect");
+		custom.livingGround = Slot<LivingGround>("Living Ground", livingDecoMenu, living, loader, "livingGroundSelect");
+		custom.livingCarpet = Slot<LivingCarpet>("Living Carpet", livingDecoMenu, living, loader, "livingCarpetSelect");
+		custom.livingLeft = Slot<LivingLeft>("Left", livingDecoMenu, living, loader, "livingLeftSelect");
+		custom.livingRight = Slot<LivingRight>("Right", livingDecoMenu, living, loader, "livingRightSelect");
+		custom.kitchenWall = Slot<KitchenWall>("Kitchen Wall", kitchenDecoMenu, kitchen, loader, "kitchenWallSelect");
+		custom.kitchenFridge = Slot<KitchenFridge>("Fridge", kitchenDecoMenu, kitchen, loader, "kitchenFridgeSelect");
+		custom.kitchenTable = Slot<KitchenTable>("Table", kitchenDecoMenu, kitchen, loader, "kitchenTableSelect");
+		custom.kitchenWindow = Slot<KitchenWindow>("Window", kitchenDecoMenu, kitchen, loader, "kitchenWindowSelect");
+		custom.bathroomWall = Slot<BathroomWall>("Bathroom Wall", bathroomDecoMenu, bathroom, loader, "bathroomWallSelect");
+		custom.bathroomGround = Slot<BathroomGround>("Bathroom Ground", bathroomDecoMenu, bathroom, loader, "bathroomGroundSelect");
+		custom.bathroomCarpet = Slot<BathroomCarpet>("Bathroom Carpet", bathroomDecoMenu, bathroom, loader, "bathroomCarpetSelect");
+		custom.bathroomMirror = Slot<BathroomMirror>("Mirror", bathroomDecoMenu, bathroom, loader, "bathroomMirrorSelect");
+		custom.bathroomTowel = Slot<BathroomTowel>("Towel", bathroomDecoMenu, bathroom, loader, "bathroomTowelSelect");
+		custom.roomWall = Slot<RoomWall>("Room Wall", roomDecoMenu, room, loader, "roomWallSelect");
+		custom.roomShelf = Slot<RoomShelf>("Shelf", roomDecoMenu, room, loader, "roomShelfSelect");
+		custom.roomPillow = Slot<RoomPillow>("Pillow", roomDecoMenu, room, loader, "roomPillowSelect");
+		custom.roomBed = Slot<RoomBed>("Bed", roomDecoMenu, room, loader, "roomBedSelect");
+		custom.roomLamp = Slot<RoomLamp>("Room Lamp", roomDecoMenu, room, loader, "roomLampSelect");
 
 		NotifsManager notifs = Add<NotifsManager>("NotifsManager");
 		notifs.notifsGO = notifs;
@@ -407,37 +407,9 @@ public class MainScene : SceneBuilder
 		Button("Button - Market Previous", Call(market, "Previous")).transform.SetParent(marketMenu.transform);
 		Button("Button - Level Required Open", Show(unlockMenu, true), Show(unlockMenuDisableBuy, false));
 		Button("Button - Unlock Close", Call(loader, "CloseUnlockMenu"), Show(unlockMenu, false)).transform.SetParent(unlockMenu.transform);
-		Next(loader, "skinSelect", "Skin");
-		Next(loader, "hatSelect", "Hat");
-		Next(loader, "eyesSelect", "Eyes");
-		Next(loader, "clothSelect", "Cloth");
-		Next(loader, "glassesSelect", "Glasses");
-		Next(loader, "livingSkySelect", "Sky");
-		Next(loader, "livingGroundSelect", "Living Ground");
-		Next(loader, "livingCarpetSelect", "Living Carpet");
-		Next(loader, "livingLeftSelect", "Left");
-		Next(loader, "livingRightSelect", "Right");
-		Next(loader, "kitchenWallSelect", "Kitchen Wall");
-		Next(loader, "kitchenFridgeSelect", "Fridge");
-		Next(loader, "kitchenTableSelect", "Table");
-		Next(loader, "kitchenWindowSelect", "Window");
-		Next(loader, "bathroomWallSelect", "Bathroom Wall");
-		Next(loader, "bathroomGroundSelect", "Bathroom Ground");
-		Next(loader, "bathroomCarpetSelect", "Bathroom Carpet");
-		Next(loader, "bathroomMirrorSelect", "Mirror");
-		Next(loader, "bathroomTowelSelect", "Towel");
-		Next(loader, "roomWallSelect", "Room Wall");
-		Next(loader, "roomShelfSelect", "Shelf");
-		Next(loader, "roomPillowSelect", "Pillow");
-		Next(loader, "roomBedSelect", "Bed");
-		Next(loader, "roomLampSelect", "Room Lamp");
 
 		// The level-up screen's bonus buttons name the select method the Open method calls.
-		LevelBonusButton("Skin", levelUpMenu, loader, "DressingOpen");
-		LevelBonusButton("Hat", levelUpMenu, loader, "DressingOpen");
-		LevelBonusButton("Eyes", levelUpMenu, loader, "DressingOpen");
-		LevelBonusButton("Cloth", levelUpMenu, loader, "DressingOpen");
-		LevelBonusButton("Glasses", levelUpMenu, loader, "DressingOpen");
+		foreach (string slot in new[] { "Skin", "Hat", "Eyes", "Cloth", "Glasses" }) LevelBonusButton(slot, levelUpMenu, loader, "DressingOpen");
 		foreach (string slot in new[] { "LivingSky", "LivingGround", "LivingCarpet", "LivingLeft", "LivingRight" }) LevelBonusButton(slot, levelUpMenu, loader, "DecoLivingOpen");
 		foreach (string slot in new[] { "KitchenWall", "KitchenFridge", "KitchenTable", "KitchenWindow" }) LevelBonusButton(slot, levelUpMenu, loader, "DecoKitchenOpen");
 		foreach (string slot in new[] { "BathroomWall", "BathroomGround", "BathroomCarpet", "BathroomMirror", "BathroomTowel" }) LevelBonusButton(slot, levelUpMenu, loader, "DecoBathroomOpen");
@@ -498,7 +470,8 @@ public class MainScene : SceneBuilder
 		tuto.skip.AddComponent<UIButton>().onClick.Add(Call(tuto, "TutorialEnd"));
 	}
 
-	static T Slot<T>(string name, GameObject menu, GameObject parent) where T : MonoBehaviour, new()
+	/// <summary>A shop slot with its tab and buttons; its Next button is the Loader's select field.</summary>
+	static T Slot<T>(string name, GameObject menu, GameObject parent, Loader loader, string select) where T : MonoBehaviour, new()
 	{
 		T slot = Add<T>("Slot - " + name);
 		Set(slot, "levelRequired", (int[])LevelRequired.Clone());
@@ -511,13 +484,12 @@ public class MainScene : SceneBuilder
 		Set(slot, "parent", parent);
 		Button("Tab - " + name, Call(slot, "Init")).transform.SetParent(menu.transform);
 		foreach (string method in new[] { "Next", "Previous", "Purchase", "Unlock", "ButtonOff" })
-			Button("Button - " + name + " " + method, Call(slot, method)).transform.SetParent(menu.transform);
+		{
+			UIButton button = Button("Button - " + name + " " + method, Call(slot, method));
+			button.transform.SetParent(menu.transform);
+			if (method == "Next") Set(loader, select, button);
+		}
 		return slot;
-	}
-
-	static void Next(Loader loader, string field, string slot)
-	{
-		Set(loader, field, Commands.Find("Button - " + slot + " Next").GetComponent<UIButton>());
 	}
 
 	static UIButton RoomButton(string name, Loader loader, GameObject[] rooms, GameObject shown, params Action[] handlers)

@@ -26,7 +26,16 @@ public static class Program
 		Game.Launch(notification);
 		string line;
 		while ((line = Console.ReadLine()) != null)
-			if (!Commands.Run(line)) return;
+		{
+			try
+			{
+				if (!Commands.Run(line)) return;
+			}
+			catch (Exception e)
+			{
+				Console.WriteLine(e.Message);
+			}
+		}
 		Game.Quit();
 	}
 }

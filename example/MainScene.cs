@@ -12,7 +12,7 @@ public class MainScene : SceneBuilder
 {
 	static readonly int[] LevelRequired = { 0, 1, 2, 3, 5, 8 };
 	static readonly int[] PriceCoin = { 0, 100, 0, 300, 500, 800 };
-	static readonly int[] PriceDiamond = { 0, 5, 10, 15, 20, 30 };
+	static readonly int[] PriceDiamond = { 0, 0, 10, 0, 0, 0 };
 	static readonly int[] PriceUnlock = { 0, 5, 10, 15, 20, 25 };
 	static readonly float[] LevelBoost = { 0, 1, 0, 2, 0, 5 };
 	static readonly bool[] Surprise = { false, false, false, false, true, true };
@@ -459,7 +459,7 @@ public class MainScene : SceneBuilder
 		Button("Button - Photo Close", Call(loader, "PhotoRelease"), Call(loader, "PhotoGraphicsDestroy"), Show(photoMenu, false)).transform.SetParent(photoMenu.transform);
 		Button("Button - Screenshot", Call(photo, "Screehshot")).transform.SetParent(photo.menu.transform);
 		Button("Button - Share", Call(photo, "Share")).transform.SetParent(photo.menuPhoto.transform);
-		photo.reward.AddComponent<UIButton>().onClick.AddRange(new[] { Call(photo, "ShareReward"), Show(photo.reward, false) });
+		photo.reward.AddComponent<UIButton>().onClick.Add(Call(photo, "ShareReward"));
 		Button("Button - Album", Call(loader, "AlbumGraphics"), Show(albumMenu, true), Call(album, "Open"));
 		Button("Button - Album Close", Call(loader, "AlbumGraphicsDestroy"), Show(albumMenu, false)).transform.SetParent(albumMenu.transform);
 		Button("Button - Visit", Call(loader, "VisitGraphics"), Call(loader, "Visitor"));

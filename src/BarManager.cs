@@ -247,7 +247,8 @@ public class BarManager : MonoBehaviour {
 		}
 		
 		
-		// A play or sleep left running while away is ended on return and grants its level up.
+		// A play left running while away is ended on return and grants its level up, and so does a
+		// sleep that it interrupted.
 		if (isPlaying) {
 			LevelManager.LevelUp();
 			IsPlayingFalse();

@@ -81,7 +81,7 @@ public class BathroomCarpet : MonoBehaviour {
                     Loader.CoinsImmediate();
                     ItemPurchased();
                 }
-                else if (Loader.diamonds >= priceDiamond[itemOrder])
+                else if (priceCoin[itemOrder] == 0 && Loader.diamonds >= priceDiamond[itemOrder])
                 {
                     Loader.diamondsSubstract = priceDiamond[itemOrder];
                     Loader.DiamondsImmediate();
@@ -181,6 +181,10 @@ public class BathroomCarpet : MonoBehaviour {
             {
                 NGUITools.SetActive(Custom.levelBoostMenu, true);
 				Custom.levelBoostLabel.text = "+" + levelBoost[itemOrder].ToString();
+            }
+            else if (!Custom.levelBoostAnimation.isPlaying)
+            {
+                NGUITools.SetActive(Custom.levelBoostMenu, false);
             }
             if (priceCoin[itemOrder] == 0)
             {

@@ -83,7 +83,7 @@ public class BathroomMirror : MonoBehaviour {
                     Loader.CoinsImmediate();
                     ItemPurchased();
                 }
-                else if (Loader.diamonds >= priceDiamond[itemOrder])
+                else if (priceCoin[itemOrder] == 0 && Loader.diamonds >= priceDiamond[itemOrder])
                 {
                     Loader.diamondsSubstract = priceDiamond[itemOrder];
                     Loader.DiamondsImmediate();
@@ -182,6 +182,10 @@ public class BathroomMirror : MonoBehaviour {
             {
                 NGUITools.SetActive(Custom.levelBoostMenu, true);
 				Custom.levelBoostLabel.text = "+" + levelBoost[itemOrder].ToString();
+            }
+            else if (!Custom.levelBoostAnimation.isPlaying)
+            {
+                NGUITools.SetActive(Custom.levelBoostMenu, false);
             }
 
             if (priceCoin[itemOrder] == 0)

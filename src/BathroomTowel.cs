@@ -70,7 +70,7 @@ public class BathroomTowel : MonoBehaviour {
 					Loader.CoinsImmediate();
 					ItemPurchased();
 				}
-				else if(Loader.diamonds >= priceDiamond[itemOrder]){
+				else if(priceCoin[itemOrder] == 0 && Loader.diamonds >= priceDiamond[itemOrder]){
 					Loader.diamondsSubstract	= priceDiamond[itemOrder];
 					Loader.DiamondsImmediate();
 					ItemPurchased();
@@ -183,6 +183,9 @@ public class BathroomTowel : MonoBehaviour {
 			if(levelBoost[itemOrder] != 0){
 				NGUITools.SetActive(Custom. levelBoostMenu , true);
 				Custom.levelBoostLabel.text = "+" + levelBoost[itemOrder].ToString();
+			}
+			else if(!Custom.levelBoostAnimation.isPlaying){
+				NGUITools.SetActive(Custom. levelBoostMenu , false);
 			}
 			
 			// A coin price of 0 means diamond-only, so the diamond price and icon are shown.

@@ -67,7 +67,7 @@ public class BathroomWall : MonoBehaviour {
 					Loader.CoinsImmediate();
 					ItemPurchased();
 				}
-				else if(Loader.diamonds >= priceDiamond[itemOrder]){
+				else if(priceCoin[itemOrder] == 0 && Loader.diamonds >= priceDiamond[itemOrder]){
 					Loader.diamondsSubstract	= priceDiamond[itemOrder];
 					Loader.DiamondsImmediate();
 					ItemPurchased();
@@ -172,6 +172,9 @@ public class BathroomWall : MonoBehaviour {
 			if(levelBoost[itemOrder] != 0){
 				NGUITools.SetActive(Custom. levelBoostMenu , true);
 				Custom.levelBoostLabel.text = "+" + levelBoost[itemOrder].ToString();
+			}
+			else if(!Custom.levelBoostAnimation.isPlaying){
+				NGUITools.SetActive(Custom. levelBoostMenu , false);
 			}
 			
 			// A coin price of 0 marks the item as diamond-only for the displayed price.

@@ -41,6 +41,7 @@ public class BonusManager : MonoBehaviour {
 	
 	public void Start () {
 
+		Singleton<AndroidNotificationManager>.Instance.OnNotificationIdLoaded -= OnNotificationIdLoaded;
 		Singleton<AndroidNotificationManager>.Instance.OnNotificationIdLoaded += OnNotificationIdLoaded;
 		Singleton<AndroidNotificationManager>.Instance.LocadAppLaunchNotificationId ();
 	
@@ -129,6 +130,10 @@ public class BonusManager : MonoBehaviour {
 
 	}
 
+	void OnDestroy () {
+		Singleton<AndroidNotificationManager>.Instance.OnNotificationIdLoaded -= OnNotificationIdLoaded;
+	}
+
 	private void OnNotificationIdLoaded (int notificationid) {
 		// Id 4 is the launch-notification id that grants 20 diamonds.
 		if (notificationid == 4) {
@@ -138,7 +143,7 @@ public class BonusManager : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Resume reruns Start, which also adds the notification handler again each time.
+	/// Resume reruns Start, which adds the notification handler again in place of the old one.
 	/// </summary>
 	void OnApplicationPause(bool paused) {	
 		if (paused == false) {

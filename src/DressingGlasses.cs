@@ -31,9 +31,7 @@ public class DressingGlasses : MonoBehaviour
 		items = levelRequired.Length;
 		for (int i = 0; i < levelRequired.Length; i++)
 		{
-			// This reads "GlassInit"+i, not the ownership key, so only indexes whose flag is set
-			// under that name lose their level gate here.
-			if (PlayerPrefs.GetInt("Character_Custom_GlassInit" + i) == 1)
+			if (PlayerPrefs.GetInt("Character_Custom_Glass" + i) == 1)
 			{
 				levelRequired[i] = 0;
 			}
@@ -88,8 +86,8 @@ public class DressingGlasses : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Already-owned items just get equipped; otherwise coins are tried first, and only when the
-	/// coin price is zero or unaffordable does it fall back to diamonds.
+	/// Already-owned items just get equipped; otherwise an item with a coin price is paid in coins,
+	/// and only one whose coin price is zero is paid in diamonds.
 	/// </summary>
 	public void Purchase ()
 	{
@@ -105,7 +103,7 @@ public class DressingGlasses : MonoBehaviour
 					Loader.CoinsImmediate();
 					ItemPurchased();
 				}
-				else if (Loader.diamonds >= priceDiamond[itemOrder])
+				else if (priceCoin[itemOrder] == 0 && Loader.diamonds >= priceDiamond[itemOrder])
 				{
 					
 					Loader.diamondsSubstract = priceDiamond[itemOrder];
@@ -232,6 +230,10 @@ public class DressingGlasses : MonoBehaviour
 				NGUITools.SetActive(Custom.levelBoostMenu, true);
 				
 				Custom.levelBoostLabel.text = "+" + levelBoost[itemOrder];
+			}
+			else if (!Custom.levelBoostAnimation.isPlaying)
+			{
+				NGUITools.SetActive(Custom.levelBoostMenu, false);
 			}
 			
 			if (priceCoin[itemOrder] == 0)

@@ -26,9 +26,7 @@ public class DressingHat : MonoBehaviour
 		items = levelRequired.Length;
 		for (int i = 0; i < levelRequired.Length; i++)
 		{
-			// Reads "HatInit"+i, not the ownership key, so only indexes flagged under that name
-			// lose their level gate.
-			if (PlayerPrefs.GetInt("Character_Custom_HatInit" + i) == 1)
+			if (PlayerPrefs.GetInt("Character_Custom_Hat" + i) == 1)
 			{
 				levelRequired[i] = 0;
 			}
@@ -82,8 +80,8 @@ public class DressingHat : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Owned hats are only equipped; otherwise coins are tried, then diamonds when the coin price
-	/// is zero or too high.
+	/// Owned hats are only equipped; otherwise a hat with a coin price is paid in coins, and one
+	/// whose coin price is zero in diamonds.
 	/// </summary>
 	public void Purchase ()
 	{
@@ -97,7 +95,7 @@ public class DressingHat : MonoBehaviour
 					Loader.CoinsImmediate();
 					ItemPurchased();
 				}
-				else if (Loader.diamonds >= priceDiamond[itemOrder])
+				else if (priceCoin[itemOrder] == 0 && Loader.diamonds >= priceDiamond[itemOrder])
 				{
 					Loader.diamondsSubstract = priceDiamond[itemOrder];
 					Loader.DiamondsImmediate();
@@ -219,6 +217,10 @@ public class DressingHat : MonoBehaviour
 				NGUITools.SetActive(Custom.levelBoostMenu, true);
 				
 				Custom.levelBoostLabel.text = "+" + levelBoost[itemOrder];
+			}
+			else if (!Custom.levelBoostAnimation.isPlaying)
+			{
+				NGUITools.SetActive(Custom.levelBoostMenu, false);
 			}
 			
 			if (priceCoin[itemOrder] == 0)

@@ -22,8 +22,7 @@ public class DressingSkin : MonoBehaviour
 		items = levelRequired.Length;
 		for (int i = 0; i < levelRequired.Length; i++)
 		{
-			// Uses "SkinInit"+i, which differs from the ownership key "Character_Custom_Skin"+i.
-			if (PlayerPrefs.GetInt("Character_Custom_SkinInit" + i) == 1)
+			if (PlayerPrefs.GetInt("Character_Custom_Skin" + i) == 1)
 			{
 				levelRequired[i] = 0;
 			}
@@ -76,8 +75,8 @@ public class DressingSkin : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Coins are tried first; diamonds are used when the coin price is zero or unaffordable. Owned
-	/// skins are just reapplied.
+	/// A skin with a coin price is paid in coins; diamonds are used only when the coin price is zero.
+	/// Owned skins are just reapplied.
 	/// </summary>
 	public void Purchase ()
 	{
@@ -91,7 +90,7 @@ public class DressingSkin : MonoBehaviour
 					Loader.CoinsImmediate();
 					ItemPurchased();
 				}
-				else if (Loader.diamonds >= priceDiamond[itemOrder])
+				else if (priceCoin[itemOrder] == 0 && Loader.diamonds >= priceDiamond[itemOrder])
 				{
 					
 					Loader.diamondsSubstract = priceDiamond[itemOrder];
@@ -218,6 +217,10 @@ public class DressingSkin : MonoBehaviour
 				NGUITools.SetActive(Custom.levelBoostMenu, true);
 				
 				Custom.levelBoostLabel.text = "+" + levelBoost[itemOrder];
+			}
+			else if (!Custom.levelBoostAnimation.isPlaying)
+			{
+				NGUITools.SetActive(Custom.levelBoostMenu, false);
 			}
 			
 			if (priceCoin[itemOrder] == 0)

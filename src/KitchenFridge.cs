@@ -66,7 +66,7 @@ public class KitchenFridge : MonoBehaviour {
 					Loader.CoinsImmediate();
 					ItemPurchased();
 				}
-				else if(Loader.diamonds >= priceDiamond[itemOrder]){
+				else if(priceCoin[itemOrder] == 0 && Loader.diamonds >= priceDiamond[itemOrder]){
 					Loader.diamondsSubstract	= priceDiamond[itemOrder];
 					Loader.DiamondsImmediate();
 					ItemPurchased();
@@ -173,6 +173,9 @@ public class KitchenFridge : MonoBehaviour {
 			if(levelBoost[itemOrder] != 0){
 				NGUITools.SetActive(Custom. levelBoostMenu , true);
 				Custom.levelBoostLabel.text = "+" + levelBoost[itemOrder].ToString();
+			}
+			else if(!Custom.levelBoostAnimation.isPlaying){
+				NGUITools.SetActive(Custom. levelBoostMenu , false);
 			}
 			
 			// A coin price of 0 shows the diamond price with the diamond icon.

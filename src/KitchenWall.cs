@@ -90,7 +90,7 @@ public class KitchenWall : MonoBehaviour
 										Loader.CoinsImmediate ();
 					
 										ItemPurchased ();
-								} else if (Loader.diamonds >= priceDiamond [itemOrder]) {
+								} else if (priceCoin [itemOrder] == 0 && Loader.diamonds >= priceDiamond [itemOrder]) {
 										Loader.diamondsSubstract = priceDiamond [itemOrder];
 										Loader.DiamondsImmediate ();
 					
@@ -201,11 +201,11 @@ public class KitchenWall : MonoBehaviour
 						Custom.priceLabel.enabled = true;
 						NGUITools.SetActive (Custom.purchaseButton, true);
 			
-						// There is no else branch, so the boost panel stays as the last item left
-						// it when this one has no boost.
 						if (levelBoost [itemOrder] != 0) {
 								NGUITools.SetActive (Custom.levelBoostMenu, true);
 								Custom.levelBoostLabel.text = "+" + levelBoost [itemOrder].ToString ();
+						} else if (!Custom.levelBoostAnimation.isPlaying) {
+								NGUITools.SetActive (Custom.levelBoostMenu, false);
 						}
 			
 						if (priceCoin [itemOrder] == 0) {

@@ -75,7 +75,7 @@ public class LivingLeft : MonoBehaviour{
 					Loader.CoinsImmediate();
 					ItemPurchased();				
 				}
-				else if(Loader.diamonds >= priceDiamond[itemOrder]){
+				else if(priceCoin[itemOrder] == 0 && Loader.diamonds >= priceDiamond[itemOrder]){
 					Loader.diamondsSubstract = priceDiamond[itemOrder];					
 					Loader.DiamondsImmediate();
 					ItemPurchased();
@@ -182,6 +182,9 @@ public class LivingLeft : MonoBehaviour{
 				if(levelBoost[itemOrder] != 0){
 					NGUITools.SetActive(Custom.levelBoostMenu, true);
 					Custom.levelBoostLabel.text = "+" + levelBoost[itemOrder];
+				}
+				else if(!Custom.levelBoostAnimation.isPlaying){
+					NGUITools.SetActive(Custom.levelBoostMenu, false);
 				}
 
 			if(priceCoin[itemOrder] == 0){

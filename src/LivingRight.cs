@@ -94,8 +94,8 @@ public class LivingRight : MonoBehaviour {
 			
 			if (int.Parse (Loader.levelCurrentLabel.text) >= levelRequired [itemOrder]) {
 				
-				// A coin price of 0 marks a gem-only item. If the coins are short, the gem price
-				// is tried next, so a player can pay in gems instead.
+				// A coin price of 0 marks a gem-only item. If the coins are short, nothing is
+				// bought.
 				if (Loader.coins >= priceCoin[itemOrder] && priceCoin[itemOrder] != 0) {
 					
 					Loader.coinsSubstract = priceCoin[itemOrder];
@@ -104,7 +104,7 @@ public class LivingRight : MonoBehaviour {
 					ItemPurchased ();
 				}
 				
-				else if (Loader.diamonds >= priceDiamond[itemOrder]) {
+				else if (priceCoin[itemOrder] == 0 && Loader.diamonds >= priceDiamond[itemOrder]) {
 					
 					Loader.diamondsSubstract = priceDiamond[itemOrder];
 					Loader.DiamondsImmediate ();
@@ -241,6 +241,9 @@ public class LivingRight : MonoBehaviour {
 			if (levelBoost[itemOrder] != 0) {
 				NGUITools.SetActive (Custom.levelBoostMenu, true);
 				Custom.levelBoostLabel.text = "+" + levelBoost[itemOrder].ToString ();
+			}
+			else if (!Custom.levelBoostAnimation.isPlaying) {
+				NGUITools.SetActive (Custom.levelBoostMenu, false);
 			}
 			
 			

@@ -89,8 +89,8 @@ public class LivingSky : MonoBehaviour {
 			
 			if (int.Parse (Loader.levelCurrentLabel.text) >= levelRequired [itemOrder]) {
 				
-				// A coin price of 0 means the item is gem-only. If the coins are short, the
-				// purchase falls back to gems.
+				// A coin price of 0 means the item is gem-only. If the coins are short, nothing
+				// is bought.
 				if (Loader.coins >= priceCoin[itemOrder] && priceCoin[itemOrder] != 0) {
 					
 					Loader.coinsSubstract = priceCoin[itemOrder];
@@ -99,7 +99,7 @@ public class LivingSky : MonoBehaviour {
 					ItemPurchased ();
 				}
 				
-				else if (Loader.diamonds >= priceDiamond[itemOrder]) {
+				else if (priceCoin[itemOrder] == 0 && Loader.diamonds >= priceDiamond[itemOrder]) {
 					
 					Loader.diamondsSubstract = priceDiamond[itemOrder];
 					Loader.DiamondsImmediate ();
@@ -229,6 +229,9 @@ public class LivingSky : MonoBehaviour {
 			if (levelBoost[itemOrder] != 0) {
 				NGUITools.SetActive (Custom.levelBoostMenu, true);
 				Custom.levelBoostLabel.text = "+" + levelBoost[itemOrder].ToString ();
+			}
+			else if (!Custom.levelBoostAnimation.isPlaying) {
+				NGUITools.SetActive (Custom.levelBoostMenu, false);
 			}
 			
 			

@@ -197,6 +197,7 @@ public class LoaderGame : MonoBehaviour {
 		yield return new WaitForEndOfFrame();
 		int width =Screen.width;
 		int height = Screen.height;
+		NGUITools.Destroy(tex);
 		tex = new Texture2D( width, height, TextureFormat.RGB24, false );
 
 		tex.ReadPixels( new Rect(0, 0, width , height), 0, 0);

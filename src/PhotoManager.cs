@@ -36,6 +36,7 @@ public class PhotoManager : MonoBehaviour {
 		yield return new WaitForEndOfFrame();
 		int width = Screen.width;
 		int height = Screen.height;
+		NGUITools.Destroy(tex);
 		tex = new Texture2D(width, height, TextureFormat.RGB24, false);
 		tex.ReadPixels(new Rect(0, 0, width, height), 0, 0);
 		tex.Apply();
@@ -52,7 +53,8 @@ public class PhotoManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Grants 5 diamonds and sets a flag that hides the reward button on the next Awake.
+	/// Grants 5 diamonds once: hides the reward button, and sets a flag that keeps it hidden on the
+	/// next Awake.
 	/// </summary>
 	public void ShareReward(){
 		PlayerPrefs.SetInt("photographer",1);
@@ -60,5 +62,6 @@ public class PhotoManager : MonoBehaviour {
 		Loader.diamondsAdd = 5;
 		Loader.DiamondsImmediate();
 		PlayerPrefs.SetInt("Facebook_Share",1);
+		NGUITools.SetActive(reward, false);
 	}
 }

@@ -90,8 +90,8 @@ public class RoomBed : MonoBehaviour {
 			
 			if (int.Parse (Loader.levelCurrentLabel.text) >= levelRequired [itemOrder]) {
 				
-				// A coin price of 0 means the item is gem-only. If the coins are short, gems are
-				// tried next.
+				// A coin price of 0 means the item is gem-only. If the coins are short, nothing
+				// is bought.
 				if (Loader.coins >= priceCoin[itemOrder] && priceCoin[itemOrder] != 0) {
 					
 					Loader.coinsSubstract = priceCoin[itemOrder];
@@ -100,7 +100,7 @@ public class RoomBed : MonoBehaviour {
 					ItemPurchased ();
 				}
 				
-				else if (Loader.diamonds >= priceDiamond[itemOrder]) {
+				else if (priceCoin[itemOrder] == 0 && Loader.diamonds >= priceDiamond[itemOrder]) {
 					
 					Loader.diamondsSubstract = priceDiamond[itemOrder];
 					Loader.DiamondsImmediate ();
@@ -229,6 +229,9 @@ public class RoomBed : MonoBehaviour {
 			if (levelBoost[itemOrder] != 0) {
 				NGUITools.SetActive (Custom.levelBoostMenu, true);
 				Custom.levelBoostLabel.text = "+" + levelBoost[itemOrder].ToString ();
+			}
+			else if (!Custom.levelBoostAnimation.isPlaying) {
+				NGUITools.SetActive (Custom.levelBoostMenu, false);
 			}
 			
 			

@@ -88,7 +88,7 @@ public class RoomLamp : MonoBehaviour
 					ItemPurchased();
 				}
 		
-				else if (Loader.diamonds >= priceDiamond[itemOrder])
+				else if (priceCoin[itemOrder] == 0 && Loader.diamonds >= priceDiamond[itemOrder])
 				{
 					Loader.diamondsSubstract = priceDiamond[itemOrder];
 					Loader.DiamondsImmediate();
@@ -210,6 +210,10 @@ public class RoomLamp : MonoBehaviour
 			{
 				NGUITools.SetActive(Custom.levelBoostMenu, true);
 				Custom.levelBoostLabel.text = "+" + levelBoost[itemOrder];
+			}
+			else if (!Custom.levelBoostAnimation.isPlaying)
+			{
+				NGUITools.SetActive(Custom.levelBoostMenu, false);
 			}
 			
 			if (priceCoin[itemOrder] == 0)

@@ -87,7 +87,7 @@ public class RoomPillow : MonoBehaviour
 					ItemPurchased();
 				}
 		
-				else if (Loader.diamonds >= priceDiamond[itemOrder])
+				else if (priceCoin[itemOrder] == 0 && Loader.diamonds >= priceDiamond[itemOrder])
 				{
 					Loader.diamondsSubstract = priceDiamond[itemOrder];
 					Loader.DiamondsImmediate();
@@ -209,6 +209,10 @@ public class RoomPillow : MonoBehaviour
 			{
 				NGUITools.SetActive(Custom.levelBoostMenu, true);
 				Custom.levelBoostLabel.text = "+" + levelBoost[itemOrder];
+			}
+			else if (!Custom.levelBoostAnimation.isPlaying)
+			{
+				NGUITools.SetActive(Custom.levelBoostMenu, false);
 			}
 			
 			if (priceCoin[itemOrder] == 0)

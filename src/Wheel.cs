@@ -43,6 +43,7 @@ public class Wheel : MonoBehaviour {
         if (wheelRB.angularVelocity == 0) {
             timer = 86400; // 24h
             PlayerPrefs.SetInt("Wheel_Timer", 86400);
+            PlayerPrefs.SetInt("WheelCount", 1);
             CancelInvoke("WheelTimer");
             InvokeRepeating("WheelTimer",0,1);
             NGUITools.SetActive(timerMenu, true);

@@ -80,4 +80,14 @@ public class BonusTests
 		Assert.Equal(diamonds, PlayerPrefs.GetInt("Diamonds"));
 		Assert.Equal(diamonds.ToString(), Play.Text("Label - Diamonds"));
 	}
+
+	[Fact]
+	public void Bonus_OpenedFromNotificationFourAfterResumesAndAMiniGame_PaysTwentyDiamondsOnce()
+	{
+		Play.Returning(("Diamonds", 3));
+		Play.Run("click Button - Game Math", "wait 1", "click Button - Quit", "wait 1", "pause", "resume", "pause");
+		AndroidNotificationManager.Instance.launchNotificationId = 4;
+		Play.Run("resume", "wait 1");
+		Assert.Equal(23, PlayerPrefs.GetInt("Diamonds"));
+	}
 }

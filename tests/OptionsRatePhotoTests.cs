@@ -98,6 +98,7 @@ public class OptionsRatePhotoTests
 
 		Play.Run("click Button - Share Reward");
 		Assert.Equal(6, PlayerPrefs.GetInt("Diamonds"));
+		Assert.False(Play.Shown("Button - Share Reward"));
 		Game.Launch();
 		Play.Run("click Button - Photo");
 		Assert.False(Play.Shown("Button - Share Reward"));

@@ -141,16 +141,41 @@ public class ShopTests
 	}
 
 	[Theory]
-	[InlineData(50, 10, 50, 5, 1)]
-	[InlineData(50, 2, 50, 2, 0)]
-	public void Dressing_ShortOfCoinsThePurchaseFallsBackToDiamonds(int coins, int diamonds, int coinsLeft, int diamondsLeft, int owned)
+	[InlineData("Living", "Dressing", "Skin", "Character_Custom_Skin")]
+	[InlineData("Living", "Dressing", "Hat", "Character_Custom_Hat")]
+	[InlineData("Living", "Dressing", "Cloth", "Character_Custom_Cloth")]
+	[InlineData("Living", "Living Deco", "Sky", "Living_Custom_Sky")]
+	[InlineData("Living", "Living Deco", "Living Ground", "Living_Custom_Ground")]
+	[InlineData("Living", "Living Deco", "Living Carpet", "Living_Custom_Carpet")]
+	[InlineData("Living", "Living Deco", "Left", "Living_Custom_Left")]
+	[InlineData("Living", "Living Deco", "Right", "Living_Custom_Right")]
+	[InlineData("Kitchen", "Kitchen Deco", "Kitchen Wall", "Kitchen_Custom_Wall")]
+	[InlineData("Kitchen", "Kitchen Deco", "Fridge", "Kitchen_Custom_Fridge")]
+	[InlineData("Kitchen", "Kitchen Deco", "Table", "Kitchen_Custom_Table")]
+	[InlineData("Kitchen", "Kitchen Deco", "Window", "Kitchen_Custom_Window")]
+	[InlineData("Bathroom", "Bathroom Deco", "Bathroom Wall", "Bathroom_Custom_Wall")]
+	[InlineData("Bathroom", "Bathroom Deco", "Bathroom Ground", "Bathroom_Custom_Ground")]
+	[InlineData("Bathroom", "Bathroom Deco", "Bathroom Carpet", "Bathroom_Custom_Carpet")]
+	[InlineData("Bathroom", "Bathroom Deco", "Mirror", "Bathroom_Custom_Mirror")]
+	[InlineData("Bathroom", "Bathroom Deco", "Towel", "Bathroom_Custom_Towel")]
+	[InlineData("Bedroom", "Room Deco", "Room Wall", "Room_Custom_Wall")]
+	[InlineData("Bedroom", "Room Deco", "Shelf", "Room_Custom_Shelf")]
+	[InlineData("Bedroom", "Room Deco", "Pillow", "Room_Custom_Pillow")]
+	[InlineData("Bedroom", "Room Deco", "Room Lamp", "Room_Custom_Lamp")]
+	public void Shops_ShortOfCoinsACoinItemIsNotBoughtAndAnItemWithoutBoostHidesTheBoostPanel(string room, string menu, string slot, string key)
 	{
-		Play.Returning(("Coins", coins), ("Diamonds", diamonds));
-		Play.Run("click Button - Dressing", "wait 0.2", "click Tab - Hat", "click Button - Hat Next", "click Button - Hat Purchase");
+		Play.Returning(("Level", 2), ("Coins", 50), ("Diamonds", 10));
+		Play.Run("click Button - " + room, "wait 0.2", "click Button - " + menu, "wait 0.2", "click Tab - " + slot, "click Button - " + slot + " Next", "click Button - " + slot + " Purchase");
+		Assert.Equal(0, PlayerPrefs.GetInt(key + "1"));
+		Assert.Equal(50, PlayerPrefs.GetInt("Coins"));
+		Assert.Equal(10, PlayerPrefs.GetInt("Diamonds"));
+		Assert.True(Play.Shown("Menu - Level Boost"));
 
-		Assert.Equal(coinsLeft, PlayerPrefs.GetInt("Coins"));
-		Assert.Equal(diamondsLeft, PlayerPrefs.GetInt("Diamonds"));
-		Assert.Equal(owned, PlayerPrefs.GetInt("Character_Custom_Hat1"));
+		Play.Run("click Button - " + slot + " Next");
+		Assert.False(Play.Shown("Menu - Level Boost"));
+		Play.Run("click Button - " + slot + " Purchase");
+		Assert.Equal(1, PlayerPrefs.GetInt(key + "2"));
+		Assert.Equal(0, PlayerPrefs.GetInt("Diamonds"));
 	}
 
 	[Fact]

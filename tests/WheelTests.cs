@@ -26,6 +26,19 @@ public class WheelTests
 		Assert.Contains("Button - Spin is hidden", Play.Output("click Button - Spin"));
 	}
 
+	[Fact]
+	public void Wheel_ClosedBeforeTheWheelStops_ReopensOnTheCountdown()
+	{
+		Play.Returning();
+		Play.Run("click Button - Wheel", "click Button - Spin");
+		Assert.False(Play.Shown("Badge - wheelNotifs"));
+
+		Play.Launch();
+		Play.Run("click Button - Wheel");
+		Assert.True(Play.Shown("Menu - Wheel Timer"));
+		Assert.False(Play.Shown("Menu - Wheel Spin"));
+	}
+
 	[Theory]
 	[InlineData("Diamonds x2", "Diamonds", 2)]
 	[InlineData("Sticker x1", "Stickers_Progress", 1)]

@@ -4,7 +4,7 @@ using Xunit;
 public class BarsTests
 {
 	[Fact]
-	public void Job02_NeedBars_DrainForTheTimeAwayEaseTheSpritesAndSaveEvery10Seconds()
+	public void NeedBars_DrainForTheTimeAwayEaseTheSpritesAndSaveEvery10Seconds()
 	{
 		Play.Returning(("Character_BarFood", 0.9f), ("Character_BarJoy", 0.9f), ("Character_BarEnergy", 0.9f));
 		Play.Run("pause", "away 3600", "resume", "wait 10.5");

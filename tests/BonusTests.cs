@@ -4,7 +4,7 @@ using Xunit;
 public class BonusTests
 {
 	[Fact]
-	public void Job12_Bonus_NewDayPaysTheDaysCoinsOnceAndPreviewsTomorrow()
+	public void Bonus_NewDayPaysTheDaysCoinsOnceAndPreviewsTomorrow()
 	{
 		Play.Returning(Play.LeftAgo(86400), ("Bonus", 1), ("Coins", 10));
 		Play.Run("wait 1.5");

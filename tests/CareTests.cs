@@ -20,7 +20,7 @@ public class CareTests
 	}
 
 	[Fact]
-	public void Job07_Bath_ScrubbingMoreThan20SpotsThenRinsingMakesThePetClean()
+	public void Bath_ScrubbingMoreThan20SpotsThenRinsingMakesThePetClean()
 	{
 		Play.Returning(("Dirt_Time", 72001f), ("Coins", 0));
 		Play.Run("click Button - Bathroom", "wait 0.2");
@@ -53,7 +53,7 @@ public class CareTests
 	}
 
 	[Fact]
-	public void Job08_Teeth_BrushingMoreThan40ContactsCleansThemAndLeavingGivesPoints()
+	public void Teeth_BrushingMoreThan40ContactsCleansThemAndLeavingGivesPoints()
 	{
 		Play.Returning(("TeethBrushDirt_Time", 36001f), ("Coins", 0));
 		Play.Run("click Button - Bathroom", "wait 0.2", "click Button - Teeth");

@@ -6,7 +6,7 @@ public class ChallengeTests
 	static readonly string[] Games = { "Math", "Candy", "Stacker", "Runner", "Rocket", "Ninja", "Jump", "Orbit" };
 
 	[Fact]
-	public void Job13_Challenge_ReachedTargetIsClaimedOnceForItsDiamondsThenWaits()
+	public void Challenge_ReachedTargetIsClaimedOnceForItsDiamondsThenWaits()
 	{
 		Play.Returning(("Challenge_Index", 0), ("Challenge_Timer", 5000), ("Challenge_Done", 1), ("Game_Math_Score", 10), ("Diamonds", 1));
 		Play.Run("click Button - Challenge");

@@ -5,7 +5,7 @@ using Xunit;
 public class GraphicsSoundTests
 {
 	[Fact]
-	public void Job19_Graphics_RoomChangeFadesAndGuardsDoubleTapsAndMenusFreeTheirGraphics()
+	public void Graphics_RoomChangeFadesAndGuardsDoubleTapsAndMenusFreeTheirGraphics()
 	{
 		Play.Returning();
 		Play.Run("click Button - Kitchen");
@@ -47,7 +47,7 @@ public class GraphicsSoundTests
 	}
 
 	[Fact]
-	public void Job21_Sound_ShowerAndVacuumLoopWhileHeldAndMuteSilencesEffectsUntilUnmuted()
+	public void Sound_ShowerAndVacuumLoopWhileHeldAndMuteSilencesEffectsUntilUnmuted()
 	{
 		Play.Returning();
 		Play.Run("click Button - Bathroom", "wait 0.2");

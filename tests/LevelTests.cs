@@ -4,7 +4,7 @@ using Xunit;
 public class LevelTests
 {
 	[Fact]
-	public void Job11_Level_BoostedBathPointsPass100ForALevelThatUnlocksTheShops()
+	public void Level_BoostedBathPointsPass100ForALevelThatUnlocksTheShops()
 	{
 		Play.Returning(("Level", 2), ("BarLevel", 85), ("Level_Boost", 10f), ("Dirt_Time", 72001f));
 		Play.Run("click Button - Bathroom", "wait 0.25");

@@ -37,7 +37,7 @@ public class MiniGameTests
 	[InlineData("Game Sea", "Game_Jump")]
 	[InlineData("Game Orbit", "Game_Orbit")]
 	[InlineData("Visit", "Visit_Player")]
-	public void Job20_MiniGameLaunch_SavesTimeAndBarsLoadsItsSceneAndRoomsAreRebuiltOnReturn(string button, string scene)
+	public void MiniGameLaunch_SavesTimeAndBarsLoadsItsSceneAndRoomsAreRebuiltOnReturn(string button, string scene)
 	{
 		Play.Returning(Play.LeftAgo(3600), ("Character_BarFood", 1f));
 		Play.Run("click Button - Kitchen", "wait 0.2", "click Button - " + button);
@@ -51,7 +51,7 @@ public class MiniGameTests
 	}
 
 	[Fact]
-	public void Job23_MiniGame_ChallengeScoreThenMissedContinueEndsInGameOverWithTheBestScore()
+	public void MiniGame_ChallengeScoreThenMissedContinueEndsInGameOverWithTheBestScore()
 	{
 		Play.Returning(("Challenge_Index", 1), ("Challenge_Timer", 36000), ("Game_Math_Challenge", 1), ("Coins", 100));
 		Play.Run("click Button - Game Math");
@@ -148,7 +148,7 @@ public class MiniGameTests
 	}
 
 	[Fact]
-	public void Job24_Math_RightAnswersScoreAndAskAgainAWrongOneOffersToContinue()
+	public void Math_RightAnswersScoreAndAskAgainAWrongOneOffersToContinue()
 	{
 		Play.Returning();
 		Play.Run("click Button - Game Math");
@@ -163,7 +163,7 @@ public class MiniGameTests
 	}
 
 	[Fact]
-	public void Job25_ColourSwitch_OnlyThePlayerPicksUpACoinForBonusCoinsAndAScore()
+	public void ColourSwitch_OnlyThePlayerPicksUpACoinForBonusCoinsAndAScore()
 	{
 		Play.Returning();
 		Play.Run("click Button - Game Jumper");
@@ -185,7 +185,7 @@ public class MiniGameTests
 	[Theory]
 	[InlineData(0, "[Sound] play Coins")]
 	[InlineData(1, "")]
-	public void Job26_JumperSound_CoinPickupPlaysTheCoinsSoundUnlessMuted(int mute, string sound)
+	public void JumperSound_CoinPickupPlaysTheCoinsSoundUnlessMuted(int mute, string sound)
 	{
 		Play.Returning(("Mute", mute));
 		Play.Run("click Button - Game Jumper");

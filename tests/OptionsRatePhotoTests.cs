@@ -6,7 +6,7 @@ using Xunit;
 public class OptionsRatePhotoTests
 {
 	[Fact]
-	public void Job15_Options_NotificationsTurnedOnAreScheduledOnPauseAndCancelledOnReturn()
+	public void Options_NotificationsTurnedOnAreScheduledOnPauseAndCancelledOnReturn()
 	{
 		Play.Returning(("Mute", 1));
 		Play.Run("click Button - Options");
@@ -48,7 +48,7 @@ public class OptionsRatePhotoTests
 	[InlineData(3, true)]
 	[InlineData(5, true)]
 	[InlineData(7, false)]
-	public void Job16_Rate_PromptShowsOnLevelsThatAreMultiplesOfThreeOrFive(int level, bool shown)
+	public void Rate_PromptShowsOnLevelsThatAreMultiplesOfThreeOrFive(int level, bool shown)
 	{
 		Play.Returning(("Level", level));
 		Play.Run("click Button - Options", "click Button - Rate");
@@ -85,7 +85,7 @@ public class OptionsRatePhotoTests
 	}
 
 	[Fact]
-	public void Job17_Photo_CaptureIsSharedAndTheShareRewardPaysFiveDiamondsOnce()
+	public void Photo_CaptureIsSharedAndTheShareRewardPaysFiveDiamondsOnce()
 	{
 		Play.Returning(("UserName", "Mia"), ("Diamonds", 1));
 		Play.Run("click Button - Photo", "click Button - Screenshot");

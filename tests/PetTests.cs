@@ -4,7 +4,7 @@ using Xunit;
 public class PetTests
 {
 	[Fact]
-	public void Job05_PetReactions_StrokingPlaysTheCaresseAndItsVoiceUntilReleased()
+	public void PetReactions_StrokingPlaysTheCaresseAndItsVoiceUntilReleased()
 	{
 		Play.Returning(("Character_BarEnergy", 0.8f), ("Character_BarFood", 0.8f), ("Character_BarJoy", 0.8f));
 		Play.Run("press Collider - Caresse", "wait 0.3");

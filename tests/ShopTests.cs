@@ -10,7 +10,7 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void Job06_FoodMarket_BuyingFruitSpendsCoinsCountsItAndMarksWhatIsUnaffordable()
+	public void FoodMarket_BuyingFruitSpendsCoinsCountsItAndMarksWhatIsUnaffordable()
 	{
 		Play.Returning(("Coins", 12), ("Character_BarFood", 0.5f));
 		Play.Run("click Button - Market", "click Button - BuyFraise", "click Button - BuyFraise");
@@ -116,7 +116,7 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void Job09_Dressing_BuyingAHatWithCoinsPutsItOnThePet()
+	public void Dressing_BuyingAHatWithCoinsPutsItOnThePet()
 	{
 		Play.Returning(("Coins", 150));
 		Play.Run("click Button - Dressing", "wait 0.2", "click Tab - Hat", "click Button - Hat Next", "click Button - Hat Purchase");
@@ -214,7 +214,7 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void Job10_RoomDecoration_BuyingAFridgeFurnishesTheKitchen()
+	public void RoomDecoration_BuyingAFridgeFurnishesTheKitchen()
 	{
 		Play.Returning(("Coins", 150));
 		Play.Run("click Button - Kitchen", "wait 0.2", "click Button - Kitchen Deco", "click Tab - Fridge", "click Button - Fridge Next", "click Button - Fridge Purchase");

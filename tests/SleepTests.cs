@@ -4,7 +4,7 @@ using Xunit;
 public class SleepTests
 {
 	[Fact]
-	public void Job03_Sleep_LampPutsThePetToSleepAndWakingGrantsALevel()
+	public void Sleep_LampPutsThePetToSleepAndWakingGrantsALevel()
 	{
 		Play.Returning(("Character_BarEnergy", 0.6f), ("Fraise", 1));
 		Play.Run("click Button - Bedroom", "wait 0.2", "click Button - Lamp", "wait 36");
@@ -62,7 +62,7 @@ public class SleepTests
 	}
 
 	[Fact]
-	public void Job04_EnergyPotion_OfferedAtHalfEnergyFillsEnergyWhenEaten()
+	public void EnergyPotion_OfferedAtHalfEnergyFillsEnergyWhenEaten()
 	{
 		Play.Returning(("Character_BarEnergy", 0.45f));
 		Play.Run("click Button - Bedroom", "wait 0.2");

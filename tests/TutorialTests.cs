@@ -4,7 +4,7 @@ using Xunit;
 public class TutorialTests
 {
 	[Fact]
-	public void Job18_Tutorial_FirstLaunchWalksEveryStepThenGivesLevelPointsAndTheBonusOnce()
+	public void Tutorial_FirstLaunchWalksEveryStepThenGivesLevelPointsAndTheBonusOnce()
 	{
 		PlayerPrefs.DeleteAll();
 		Play.Launch();

@@ -6,7 +6,7 @@ using Xunit;
 public class VisitorTests
 {
 	[Fact]
-	public void Job22_Visitor_RolledFromTheLevelLikedAndItsStickerReachesTheAlbum()
+	public void Visitor_RolledFromTheLevelLikedAndItsStickerReachesTheAlbum()
 	{
 		Play.Returning(("Level", 8), ("Stickers_Progress", 3));
 		Play.Run("click Button - Visit");

@@ -4,7 +4,7 @@ using Xunit;
 public class WalletTests
 {
 	[Fact]
-	public void Job01_Wallet_LoadsSavedCoinsAndAppliesQueuedAmountsOnce()
+	public void Wallet_LoadsSavedCoinsAndAppliesQueuedAmountsOnce()
 	{
 		Play.Returning(("Coins", 100), ("Diamonds", 7));
 		Assert.Equal("100", Play.Text("Label - Coins"));

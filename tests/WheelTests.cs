@@ -4,7 +4,7 @@ using Xunit;
 public class WheelTests
 {
 	[Fact]
-	public void Job14_Wheel_SpinPaysTheSegmentItStopsOnOnceItHasSlowedToThree()
+	public void Wheel_SpinPaysTheSegmentItStopsOnOnceItHasSlowedToThree()
 	{
 		Play.Returning(("Diamonds", 1));
 		Play.Run("click Button - Wheel", "click Button - Spin");

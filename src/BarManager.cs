@@ -113,7 +113,7 @@ public class BarManager : MonoBehaviour {
 	
 	/// <summary>
 	/// Moves each sprite by 0.01 per frame toward its target. The 0.01 dead band stops it from
-	/// oscillating around the target. Example: fill 0.50 and target 0.53 takes three frames to
+	/// oscillating around the target. Example: fill 0.50 and target 0.53 takes two frames to
 	/// reach 0.52, then stops.
 	/// </summary>
 	void Update () {
@@ -395,7 +395,6 @@ public class BarManager : MonoBehaviour {
 			}
 			
 			else {
-				// During the tutorial the sleep button only navigates home.
 				IDManager.ShowAdsImmediate();
 				energyDiff = energyNow;
 				PlayerPrefs.SetFloat("Character_EnergyDiff", energyDiff);
@@ -404,6 +403,7 @@ public class BarManager : MonoBehaviour {
 			}		
 		}
 		else {
+			// During the tutorial the sleep button only navigates home.
 			TutoManager.tuto.OpenHome();
 		}
 	}

@@ -129,7 +129,7 @@ public class LivingLeft : MonoBehaviour{
 
 	void ItemPurchased(){
 
-	// Homework count and boost are added only on the first purchase of a slot, so selecting it
+	// The homeDesigner count and boost are added only on the first purchase of a slot, so selecting it
 	// again never stacks the boost.
 	if(PlayerPrefs.GetInt("Living_Custom_Left" + itemOrder) == 0){
 		PlayerPrefs.SetInt("homeDesigner", (PlayerPrefs.GetInt("homeDesigner") + 1));

@@ -220,8 +220,8 @@ public class Market : MonoBehaviour {
 				NGUITools.SetActive(newMarketUnlock, false);
 			}
 			break;
-		// The potion market refreshes only the diamond markers, so coin markers hidden earlier by
-		// Init stay hidden here.
+		// The potion market refreshes only the diamond markers, so the coin markers keep what the
+		// last coin market set.
 		case 7:
 			marketPotion.Init ();
 			break;

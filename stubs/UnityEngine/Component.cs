@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine's Component: a part attached to a GameObject.
-using System;
 
 namespace UnityEngine
 {
@@ -23,11 +22,6 @@ namespace UnityEngine
 		public T GetComponent<T>() where T : class
 		{
 			return gameObject.GetComponent<T>();
-		}
-
-		public Component GetComponent(Type type)
-		{
-			return gameObject.GetComponent(type);
 		}
 
 		public void SendMessage(string methodName)

@@ -11,10 +11,6 @@ namespace UnityEngine
 		bool active = true;
 		public string tag = "Untagged";
 
-		public GameObject() : this("New Game Object")
-		{
-		}
-
 		public GameObject(string name) : this(name, false)
 		{
 		}
@@ -76,13 +72,6 @@ namespace UnityEngine
 		{
 			foreach (Component c in components)
 				if (c is T t) return t;
-			return null;
-		}
-
-		public Component GetComponent(Type type)
-		{
-			foreach (Component c in components)
-				if (type.IsInstanceOfType(c)) return c;
 			return null;
 		}
 

@@ -119,8 +119,8 @@ public class VisitorManager : MonoBehaviour {
 		VisitorLevelManager.GetBoostValue ();
 		// random like 
 		randomLike = (Random.Range (1, 10) * VisitorLevelManager.currentLevel) + (Random.Range(0, 5) * (int)VisitorLevelManager.boost);
-		// Each band adds a higher bonus range, with exclusive upper bounds. Levels above 99 and
-		// levels below 1 match no band and get no bonus.
+		// Each band adds a higher bonus range, with exclusive upper bounds. Levels above 99 match
+		// no band and get no bonus.
 		if (VisitorLevelManager.currentLevel <= 10){
 			randomLike += Random.Range (0, 10);
 		} else if (VisitorLevelManager.currentLevel <= 20){
@@ -159,9 +159,9 @@ public class VisitorManager : MonoBehaviour {
 		VisitorCharacterManager.characterManager.custom.dressingGlasses.Create ();
 	}
 	/// <summary>
-	/// Fourteen equally likely layouts, each 1 in 14. Cases 0 to 11 mix "Same" rooms, where items
-	/// may reuse the wall or sky index, with fully random rooms. Case 12 is random everywhere, and
-	/// case 13 uses one index for every item.
+	/// Fourteen equally likely layouts, each 1 in 14. Case 0 uses "Same" rooms everywhere, where
+	/// items may reuse the wall or sky index; cases 1 to 11 mix them with fully random rooms. Case 12
+	/// is random everywhere, and case 13 uses one index for every item.
 	/// </summary>
 	void RandomDecoAlgorythm () {
 		// random deco algorythm
@@ -663,7 +663,6 @@ public class VisitorManager : MonoBehaviour {
 		if (VisitorCharacterManager.characterManager.custom.kitchenWindow.levelRequired[randomKitchenWindow] <= VisitorLevelManager.currentLevel){
 			VisitorKitchenWindow.random = randomKitchenWindow;
 		} else if (Random.Range(0, 10) == 1) {
-			VisitorKitchenWindow.random = randomKitchenWindow;
 			VisitorKitchenWindow.random = randomKitchenWindow;
 		}
 		if (Random.Range(0,2) == 1){
